@@ -1,0 +1,20 @@
+using System.Media;
+
+namespace zenrara.Common
+{
+    public class ScanConfig
+    {
+        public static void PlayScannedSound()
+        {
+            SoundPlayer PlayScMp3 = new SoundPlayer();
+            PlayScMp3.SoundLocation = "Scan.wav";
+            PlayScMp3.Play();
+        }
+        public static void PlayErrprSound()
+        {
+            SoundPlayer PlayScMp3 = new SoundPlayer();
+            PlayScMp3.SoundLocation = "error.wav";
+            PlayScMp3.Play();
+        }
+    }
+}
