@@ -200,7 +200,7 @@ namespace zenrara.DLL
         {
             string aa = "";
             string qsql =
-                "update lt_stock set LStatus = 3 where  Lepc = '" +
+                "update lt_stock set LStatus = 3 where LStatus <> 3 and Lepc = '" +
                 (Lepc ?? "").Replace("'", "''") + "'";
 
             if (WarehouseBase.UpdateSql(qsql) > 0)

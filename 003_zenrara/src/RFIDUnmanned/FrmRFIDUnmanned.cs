@@ -105,7 +105,7 @@ namespace zenrara.RFIDUnmanned
                     dLLNoticeUnmanned.SetInboundSql(mNoticeUnmanned);
                     // The row number is Count + 1 taken before the insert, and rows go in at the
                     // top: with 3 rows, the new row is numbered 4 and shown first.
-                    lv_Cdata.Items.Insert(0, new ListViewItem(new string[] { (lv_Cdata.Items.Count + 1).ToString(), Lepc, mPrintrecord.Lval01, mPrintrecord.Lval02, mPrintrecord.Lval03,Lxlh, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") }));
+                    lv_Rdata.Items.Insert(0, new ListViewItem(new string[] { (lv_Rdata.Items.Count + 1).ToString(), Lepc, mPrintrecord.Lval01, mPrintrecord.Lval02, mPrintrecord.Lval03,Lxlh, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") }));
                 }
                 else
                 {
@@ -124,6 +124,25 @@ namespace zenrara.RFIDUnmanned
                 Epcs_Cache.Clear();
                 lv_Cdata.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
             }));
+        }
+
+        /// <summary>
+        /// Adds the text as an alarm row (saved to lt_AlarmLog when the window closes) and sounds
+        /// the alarm; callable from any thread.
+        /// </summary>
+        private void Wln(string text)
+        {
+            if (InvokeRequired)
+            {
+                Invoke(new Action<string>(Wln), text);
+                return;
+            }
+            lv_BJ.Items.Insert(0, new ListViewItem(text));
+            if (!lbl_BJstatus.Visible)
+            {
+                IsBJ = true;
+                ExecutionAlarm();
+            }
         }
 
         private void ExecutionAlarm()
@@ -196,7 +215,8 @@ namespace zenrara.RFIDUnmanned
                         // Passed by ref; whatever OpenByTcp writes back is stored per reader.
                         byte FComAdr = 0xff;
                         dLLRFIDHelper.ReadType = mReaders[i].Ltype;
-                        dLLRFIDHelper.OpenByTcp(Convert.ToInt32(mReaders[i].Lport), mReaders[i].Lip, ref FComAdr);
+                        if (dLLRFIDHelper.OpenByTcp(Convert.ToInt32(mReaders[i].Lport), mReaders[i].Lip, ref FComAdr) != 0)
+                            throw new InvalidOperationException("读写器打开失败");
                         fComAdrs.Add(FComAdr);
                         dLLRFIDHelper.Init_CallBack(elegateRFIDCallBack, true);
                         dLLRFIDHelpers.Add(dLLRFIDHelper);
@@ -353,6 +373,7 @@ namespace zenrara.RFIDUnmanned
                         {
                             dLLRFIDHelpers[i].CloseByTcp();
                         }
+                        IsBJ = false;
                         DLLAlarmLog dLLAlarmLog = new DLLAlarmLog();
                         // Each alarm row is saved as one log entry from its first column.
                         for (int i = 0; i < lv_BJ.Items.Count; i++)

@@ -40,6 +40,7 @@ namespace zenrara.Stock
         public FrmInventory()
         {
             InitializeComponent();
+            listviewitemPageUpdate = Sel;
             // Double-clicking a row opens the same detail window as QXUP.
             Common.LvPage_Btn_MouseDoubleClick btn = new Common.LvPage_Btn_MouseDoubleClick(ListviewitemPage1_MouseDoubleClick);
             listviewitemPage1.btn_MouseDoubleClick = btn;

@@ -98,7 +98,31 @@ namespace zenrara.Stock
             this.Invoke(new EventHandler(delegate
             {
                 string cRFID = Common.RFIDConvert.RFIDIsMatch(lepc);
-
+                // Each tag is listed and counted once per window, however often it is read.
+                foreach (ListViewItem item in lv_PDdata.Items)
+                {
+                    if (item.Text == cRFID)
+                        return;
+                }
+                MStockView stockView = dLLNoticeUnmanned.GetStockView(cRFID);
+                lv_PDdata.Items.Insert(0, new ListViewItem(new string[] { cRFID, stockView.Lval01, stockView.Lval02, stockView.Lval03, Lxlh }));
+                // Summary: one row per item (its Lval01..03) with its count; tags not in stock
+                // are listed above but not counted.
+                if (stockView.LAuid != 0)
+                {
+                    ListViewItem sum = null;
+                    foreach (ListViewItem item in lv_HZdata.Items)
+                    {
+                        if (item.SubItems[1].Text == (stockView.Lval01 ?? "") && item.SubItems[2].Text == (stockView.Lval02 ?? "") && item.SubItems[3].Text == (stockView.Lval03 ?? ""))
+                            sum = item;
+                    }
+                    if (sum == null)
+                        lv_HZdata.Items.Insert(0, new ListViewItem(new string[] { (lv_HZdata.Items.Count + 1).ToString(), stockView.Lval01, stockView.Lval02, stockView.Lval03, "1" }));
+                    else
+                        sum.SubItems[4].Text = (Convert.ToInt32(sum.SubItems[4].Text) + 1).ToString();
+                }
+                lv_PDdata.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
+                lv_HZdata.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
             }));
         }
 

@@ -35,6 +35,7 @@ namespace zenrara.Stock
 		public FrmTransfer()
 		{
 			this.InitializeComponent();
+			this.listviewitemPageUpdate = this.Sel;
 			LvPage_Btn_MouseDoubleClick btn_MouseDoubleClick = new LvPage_Btn_MouseDoubleClick(this.ListviewitemPage1_MouseDoubleClick);
 			this.listviewitemPage1.btn_MouseDoubleClick = btn_MouseDoubleClick;
 		}

@@ -335,8 +335,8 @@ namespace zenrara.sys
                     Luid = Convert.ToInt32(this.lbl_Luid.Text)
                 };
                 string msg = "";
-                // GetSave fills msg through ref, and msg is shown whatever the outcome.
-                this.classificationComm.GetSave(model, ref msg);
+                // GetSave fills msg through out, and msg is shown whatever the outcome.
+                this.classificationComm.GetSave(model, out msg);
                 MessageBox.Show(msg, "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 // The whole tree is rebuilt, so the current selection is lost.
                 this.ThisLoad();

@@ -135,7 +135,7 @@ namespace zenrara.sys
                 Lpwd = txt_Lpwd.Text.Trim() != "" ? AppEncryption.GetMD5Hash(txt_Lpwd.Text.Trim()) : lbl_Lpwd.Text
             };
             string ret = "";
-            usersComm.SaveUser(model, ref ret);
+            usersComm.SaveUser(model, out ret);
             MessageBox.Show(ret, "系统提示");
             LoadMain();
         }
