@@ -185,6 +185,10 @@ namespace zenrara.Tests
             Reader(port, 0);
             string reason = "读写器：127.0.0.1初始化失败";
             int before = Num("select count(*) from lt_AlarmLog where LReason = '" + reason + "'");
+            // The alarm plays Scan.wav from the working folder, the program's folder when started
+            // (scripts/start.sh); Mono's SoundPlayer fails the process when the file is missing.
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             FrmRFIDUnmanned f = new FrmRFIDUnmanned();
             try
             {
@@ -198,6 +202,8 @@ namespace zenrara.Tests
             finally
             {
                 f.Dispose();
+                Thread.Sleep(3000); // the alarm loop ends within 2.5 s of closing
+                Environment.CurrentDirectory = cwd;
                 Db.UpdateSql("delete from lt_Readers where Lwz = '" + Mark + "'");
             }
         }

@@ -89,6 +89,7 @@ namespace zenrara
             this.lbl_Sum = new Label();
             this.SuspendLayout();
             this.menuStrip1.Font = new Font("宋体", 11F);
+            this.menuStrip1.LayoutStyle = ToolStripLayoutStyle.Flow;
             this.menuStrip1.Name = "menuStrip1";
             this.lbl_Sum.Dock = DockStyle.Fill;
             this.lbl_Sum.Font = new Font("宋体", 14F);

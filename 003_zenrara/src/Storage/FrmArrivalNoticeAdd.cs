@@ -332,7 +332,7 @@ namespace zenrara.Storage
             this.groupBox1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.groupBox1.Location = new Point(0, 28);
             this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new Size(1000, 110);
+            this.groupBox1.Size = new Size(1000, 140);
             Label[] labels = { label1, label2, label3, label4, label5, label6, label7, label8, label9 };
             string[] texts = { "单据编号", "入库类型", "供应商", "入库园区", "入库仓库", "经办人", "制单日期", "制单人", "备注" };
             Control[] boxes = { txt_Lpo, cbo_Ltype, cbo_Suppliers, cbo_Cargoarea, cbo_Warehouse, txt_LJBuser, dt_LZDdate, txt_LZDuser, txt_LRemark };
@@ -360,14 +360,14 @@ namespace zenrara.Storage
             this.cbo_Warehouse.DropDownStyle = ComboBoxStyle.DropDownList;
             this.dt_LZDdate.Format = DateTimePickerFormat.Custom;
             this.dt_LZDdate.CustomFormat = "yyyy-MM-dd";
-            this.label10.Location = new Point(10, 83);
+            this.label10.Location = new Point(10, 113);
             this.label10.Size = new Size(70, 20);
             this.label10.Text = "物料编码";
-            this.txt_Code.Location = new Point(80, 80);
+            this.txt_Code.Location = new Point(80, 110);
             this.txt_Code.Name = "txt_Code";
             this.txt_Code.Size = new Size(155, 23);
             this.txt_Code.KeyDown += new KeyEventHandler(this.txt_Code_KeyDown);
-            this.lbl_Status.Location = new Point(255, 83);
+            this.lbl_Status.Location = new Point(255, 113);
             this.lbl_Status.Name = "lbl_Status";
             this.lbl_Status.Size = new Size(300, 20);
             this.lbl_Status.Text = "单据状态：新建";
@@ -379,10 +379,10 @@ namespace zenrara.Storage
             // 
             this.dgv_data.AllowUserToAddRows = false;
             this.dgv_data.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.dgv_data.Location = new Point(0, 142);
+            this.dgv_data.Location = new Point(0, 172);
             this.dgv_data.Name = "dgv_data";
             this.dgv_data.RowHeadersWidth = 25;
-            this.dgv_data.Size = new Size(1000, 418);
+            this.dgv_data.Size = new Size(1000, 388);
             this.dgv_data.CellEndEdit += new DataGridViewCellEventHandler(this.dgv_data_CellEndEdit);
             // 
             // FrmArrivalNoticeAdd

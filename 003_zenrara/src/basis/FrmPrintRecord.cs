@@ -192,7 +192,7 @@ namespace zenrara.basis
             using (Process process = new Process())
             {
                 //标签模板文件路径及打印参数
-                string text = AppConfig.AppPath + "\\LabelSoft\\" + Tem + ".lsf /p";
+                string text = "\"" + AppConfig.AppPath + "\\LabelSoft\\" + Tem + ".lsf\" /p";
                 process.StartInfo.FileName = AppConfig.AppPath + "\\LabelSoft\\LabelSoft.exe";
                 //不使用系统外壳程序启动
                 process.StartInfo.UseShellExecute = false;
