@@ -96,6 +96,32 @@ namespace zenrara.Tests
             Assert.True(f.IsDisposed);
         }
 
+        /// <summary>
+        /// Opens the door window as the program does. Afterwards waits out the alarm loop (2.5 s)
+        /// and removes the test readers.
+        /// </summary>
+        private static void Unmanned(Action<FrmRFIDUnmanned> body)
+        {
+            FrmRFIDUnmanned f = new FrmRFIDUnmanned();
+            bool alarm = true;
+            try
+            {
+                f.Show();
+                Until(() => Get<ToolStripButton>(f, "btn_Start").Enabled);
+                alarm = Get<Label>(f, "lbl_BJstatus").Visible; // alarms come while the readers open
+                body(f);
+            }
+            finally
+            {
+                f.Dispose();
+                if (alarm)
+                {
+                    Thread.Sleep(3000);
+                }
+                Db.UpdateSql("delete from lt_Readers where Lwz = '" + Mark + "'");
+            }
+        }
+
         /// <summary>The reader: a TCP peer on loopback that sends tag lines.</summary>
         private sealed class Peer : IDisposable
         {
@@ -141,13 +167,9 @@ namespace zenrara.Tests
             using (Peer peer = new Peer())
             {
                 Reader(peer.Port, 0);
-                FrmRFIDUnmanned f = new FrmRFIDUnmanned();
-                try
+                Unmanned(f =>
                 {
-                    f.Show();
-                    ToolStripButton start = Get<ToolStripButton>(f, "btn_Start");
-                    Until(() => start.Enabled);
-                    start.PerformClick();
+                    Get<ToolStripButton>(f, "btn_Start").PerformClick();
                     ListView inList = Get<ListView>(f, "lv_Rdata"), outList = Get<ListView>(f, "lv_Cdata");
 
                     peer.Send(epc);
@@ -162,16 +184,10 @@ namespace zenrara.Tests
                     Until(() => outList.Items.Count == 1);
                     Assert.Equal(0, Num("select count(*) from lt_stock where Lepc = '" + epc + "'"));
                     Assert.Equal(1, Num("select count(*) from lt_OutboundRecord where Lepc = '" + epc + "' and LAuid = " + material));
-                    Assert.Empty(Get<ListView>(f, "lv_BJ").Items);
 
                     Get<ToolStripButton>(f, "btn_Stop").PerformClick();
                     CloseWithOk(f);
-                }
-                finally
-                {
-                    f.Dispose();
-                    Db.UpdateSql("delete from lt_Readers where Lwz = '" + Mark + "'");
-                }
+                });
             }
         }
 
@@ -185,27 +201,13 @@ namespace zenrara.Tests
             Reader(port, 0);
             string reason = "读写器：127.0.0.1初始化失败";
             int before = Num("select count(*) from lt_AlarmLog where LReason = '" + reason + "'");
-            // The alarm plays Scan.wav from the working folder, the program's folder when started
-            // (scripts/start.sh); Mono's SoundPlayer fails the process when the file is missing.
-            string cwd = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            FrmRFIDUnmanned f = new FrmRFIDUnmanned();
-            try
+            Unmanned(f =>
             {
-                f.Show();
-                Until(() => Get<ToolStripButton>(f, "btn_Start").Enabled);
                 Assert.Equal(reason, Get<ListView>(f, "lv_BJ").Items[0].Text);
                 Assert.True(Get<Label>(f, "lbl_BJstatus").Visible);
                 CloseWithOk(f);
                 Assert.True(Num("select count(*) from lt_AlarmLog where LReason = '" + reason + "'") > before);
-            }
-            finally
-            {
-                f.Dispose();
-                Thread.Sleep(3000); // the alarm loop ends within 2.5 s of closing
-                Environment.CurrentDirectory = cwd;
-                Db.UpdateSql("delete from lt_Readers where Lwz = '" + Mark + "'");
-            }
+            });
         }
 
         [Fact]

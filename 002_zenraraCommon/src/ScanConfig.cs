@@ -7,13 +7,13 @@ namespace zenrara.Common
         public static void PlayScannedSound()
         {
             SoundPlayer PlayScMp3 = new SoundPlayer();
-            PlayScMp3.SoundLocation = "Scan.wav";
+            PlayScMp3.SoundLocation = System.IO.Path.Combine(AppConfig.AppPath, "Scan.wav");
             PlayScMp3.Play();
         }
         public static void PlayErrprSound()
         {
             SoundPlayer PlayScMp3 = new SoundPlayer();
-            PlayScMp3.SoundLocation = "error.wav";
+            PlayScMp3.SoundLocation = System.IO.Path.Combine(AppConfig.AppPath, "error.wav");
             PlayScMp3.Play();
         }
     }

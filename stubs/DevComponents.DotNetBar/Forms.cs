@@ -12,6 +12,28 @@ namespace DevComponents.DotNetBar
     {
         /// <summary>Glass title bar in the real suite; no effect here.</summary>
         public bool EnableGlass { get; set; } = true;
+
+        /// <summary>
+        /// Mono draws a ToolStrip with a transparent BackColor black; the suite's forms show their
+        /// tool strips on the form's colour, so they take it here.
+        /// </summary>
+        protected override void OnLoad(System.EventArgs e)
+        {
+            foreach (ToolStrip strip in FindStrips(Controls))
+            {
+                if (strip.BackColor == Color.Transparent) strip.BackColor = BackColor;
+            }
+            base.OnLoad(e);
+        }
+
+        private static System.Collections.Generic.IEnumerable<ToolStrip> FindStrips(Control.ControlCollection controls)
+        {
+            foreach (Control c in controls)
+            {
+                if (c is ToolStrip) yield return (ToolStrip)c;
+                foreach (ToolStrip s in FindStrips(c.Controls)) yield return s;
+            }
+        }
     }
 
     /// <summary>Push button: a Button with the suite's look properties and a tooltip.</summary>
