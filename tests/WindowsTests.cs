@@ -1,3 +1,4 @@
+using DevComponents.Editors.DateTimeAdv;
 using System;
 using System.Data;
 using System.IO;
@@ -164,7 +165,7 @@ namespace zenrara.Tests
             DataGridView og = Get<DataGridView>(open, "dgv_data");
             Assert.Equal(2, og.Rows.Count);
             Assert.Equal(3m, og.Rows.Cast<DataGridViewRow>().Sum(r => Convert.ToDecimal(r.Cells["Lsum"].Value)));
-            Assert.Equal(place[1], Convert.ToInt32(Call(open, "GetLuid", Get<ComboBox>(open, "cbo_Warehouse").SelectedItem)));
+            Assert.Equal(place[1], zenrara.PubFrom.FrmComm.GetLuid(Get<ComboBox>(open, "cbo_Warehouse").SelectedItem));
 
             // 审核：每件一行库存，EPC 各不相同
             Assert.Equal("审核成功！", Call(open, "Check", 1));
@@ -271,6 +272,16 @@ namespace zenrara.Tests
             NextPage(page);
             Assert.Single(page.GetListView().Items);
             Assert.Equal("T" + u + "1", page.GetListView().Items[0].SubItems[1].Text);
+
+            // 日期条件按 yyyy-MM-dd 拼入 SQL：只剩 2 日、3 日的两条
+            foreach (string name in new[] { "txt_date1", "txt_date2" })
+            {
+                DateTimeInput date = Get<DateTimeInput>(tr, name);
+                date.Value = name == "txt_date1" ? new DateTime(2020, 1, 2) : new DateTime(2020, 1, 3);
+                date.Checked = true;
+            }
+            Call(tr, "Sel");
+            Assert.Equal(2, page.nMax);
         }
     }
 }

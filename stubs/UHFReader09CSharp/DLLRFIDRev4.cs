@@ -4,7 +4,7 @@
 // see NetReaders.cs for the TCP peer that plays the reader.
 namespace UHFReader09CSharp
 {
-    public static class DLLRFIDRev4
+    public class DLLRFIDRev4
     {
         /// <summary>Connects to the reader over TCP; 0 and a handle (&gt; 0), or 0x30 when nothing answers.</summary>
         public static int OpenNetPort(int Port, string IPaddr, ref byte ComAddr, ref int FrmHandle)

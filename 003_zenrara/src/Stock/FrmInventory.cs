@@ -351,7 +351,7 @@ namespace zenrara.Stock
             this.txt_date2.ButtonDropDown.Visible = true;
             this.txt_date2.CustomFormat = "yyyy-MM-dd";
             this.txt_date2.Font = new System.Drawing.Font("宋体", 12F);
-            this.txt_date2.Format = DevComponents.Editors.eDateTimePickerFormat.Long;
+            this.txt_date2.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
             this.txt_date2.IsPopupCalendarOpen = false;
             this.txt_date2.Location = new System.Drawing.Point(783, 12);
             this.txt_date2.MonthCalendar.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
@@ -384,7 +384,7 @@ namespace zenrara.Stock
             this.txt_date1.ButtonDropDown.Visible = true;
             this.txt_date1.CustomFormat = "yyyy-MM-dd";
             this.txt_date1.Font = new System.Drawing.Font("宋体", 12F);
-            this.txt_date1.Format = DevComponents.Editors.eDateTimePickerFormat.Long;
+            this.txt_date1.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
             this.txt_date1.IsPopupCalendarOpen = false;
             this.txt_date1.Location = new System.Drawing.Point(625, 11);
             this.txt_date1.MonthCalendar.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;

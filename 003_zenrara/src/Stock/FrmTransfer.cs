@@ -133,7 +133,7 @@ namespace zenrara.Stock
 			this.txt_date2.ButtonDropDown.Visible = true;
 			this.txt_date2.CustomFormat = "yyyy-MM-dd";
 			this.txt_date2.Font = new System.Drawing.Font("宋体", 12f);
-			this.txt_date2.Format = DevComponents.Editors.eDateTimePickerFormat.Short;
+			this.txt_date2.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
 			this.txt_date2.IsPopupCalendarOpen = false;
 			this.txt_date2.Location = new System.Drawing.Point(818, 12);
 			this.txt_date2.MonthCalendar.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
@@ -163,7 +163,7 @@ namespace zenrara.Stock
 			this.txt_date1.ButtonDropDown.Visible = true;
 			this.txt_date1.CustomFormat = "yyyy-MM-dd";
 			this.txt_date1.Font = new System.Drawing.Font("宋体", 12f);
-			this.txt_date1.Format = DevComponents.Editors.eDateTimePickerFormat.Short;
+			this.txt_date1.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
 			this.txt_date1.IsPopupCalendarOpen = false;
 			this.txt_date1.Location = new System.Drawing.Point(660, 11);
 			this.txt_date1.MonthCalendar.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;

@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using zenrara.Common;
 using zenrara.DLL;
 using zenrara.Model;
+using static zenrara.PubFrom.FrmComm;
 
 namespace zenrara.Storage
 {
@@ -118,27 +118,6 @@ namespace zenrara.Storage
             {
                 AddLine(row.LAuid, row, row.Lqty, row.Lprice, row.SRemark);
             }
-        }
-
-        private static int GetLuid(object item)
-        {
-            return item == null ? 0 : (int)item.GetType().GetProperty("Luid").GetValue(item, null);
-        }
-
-        private static void SelectLuid(ComboBox cbo, int Luid)
-        {
-            cbo.SelectedIndex = -1;
-            foreach (object item in cbo.Items)
-            {
-                if (GetLuid(item) == Luid)
-                    cbo.SelectedItem = item;
-            }
-        }
-
-        private static string GetVal(object item, string name)
-        {
-            PropertyInfo p = item.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-            return p == null ? "" : Convert.ToString(p.GetValue(item, null));
         }
 
         private void cbo_Cargoarea_SelectedIndexChanged(object sender, EventArgs e)
