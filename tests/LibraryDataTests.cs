@@ -63,10 +63,9 @@ namespace zenrara.Tests
             // 房间：分页列表、仓库的房间（只列启用的）、园区的房间
             DLLPositions pos = new DLLPositions();
             string room = U("房");
-            Assert.Equal(1, pos.GetSave(new MPositions { Lname = room, Lno = "101", LCuid = ca.Luid, LEnabled = true }, out msg));
+            Assert.Equal(1, pos.GetSave(new MPositions { Lname = room, Lno = "101", LCuid = ca.Luid, LWuid = wh.Luid, LEnabled = true }, out msg));
             Assert.Equal("新增成功！", msg);
-            Assert.Equal(1, pos.GetSave(new MPositions { Lname = room + "b", LCuid = ca.Luid, LEnabled = false }, out msg));
-            Val($"update lt_Positions set LWuid = {wh.Luid} where LCuid = {ca.Luid}");
+            Assert.Equal(1, pos.GetSave(new MPositions { Lname = room + "b", LCuid = ca.Luid, LWuid = wh.Luid, LEnabled = false }, out msg));
             list = pos.GetInfo($" and u1.LCuid = {ca.Luid}", Page(), () => { }).GetListView();
             Assert.Equal(new[] { room, area, "是" }, new[] { Cell(list, 0, 1), Cell(list, 0, 5), Cell(list, 0, 7) });
             Assert.Equal(2, pos.GetWarehouseHW(wh.Luid, false).Count);
@@ -170,6 +169,12 @@ namespace zenrara.Tests
             string content = U("日志");
             new AppCommon().SetServerLog(content, "delete from lt_data where Lepc = 'x'");
             Assert.Equal("delete from lt_data where Lepc = ’x’", Val($"select Lsql from valsaniaLog where LContent = '{content}'"));
+
+            // 错误日志：程序目录 Log 下当天的文件，当天第一行也写入
+            string log = Path.Combine(AppConfig.AppPath, "Log", day + ".txt");
+            File.Delete(log);
+            AppCommon.SetLog(content, "测试");
+            Assert.EndsWith(",测试,错误：" + content, File.ReadAllText(log).Trim());
 
             string json = JsonComm.ToJson(new List<MCloums> { new MCloums { Clname = "Lpo", Clval = "EPC" } });
             Assert.Equal("EPC", JsonComm.JsonToModel<MCloums>(json).Single().Clval);

@@ -241,6 +241,7 @@ namespace zenrara.Tests
                 ListView rows = (ListView)typeof(PubFrom.FrmCStock).GetField("lvdata", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
                 Assert.Equal("房间 " + room + " 物品使用明细", frm.Text);
                 Assert.Equal(2, rows.Items.Count);
+                Assert.Equal(new[] { "物料编码", "材质", "所在园区", "发放日期" }, new[] { rows.Columns[2].Text, rows.Columns[8].Text, rows.Columns[9].Text, rows.Columns[12].Text });
                 Assert.Equal(new[] { "1", items[0].Lepc, "2026-01-03" }, new[] { Cell(rows, 0, 0), Cell(rows, 0, 1), Cell(rows, 0, 12) });
             }
         }

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using DevComponents.Editors.DateTimeAdv;
 using zenrara.basis;
 using zenrara.Common;
 using zenrara.DAL;
@@ -91,6 +92,27 @@ namespace zenrara.Tests
             Assert.DoesNotContain(lines, l => l.Contains(b));
             Assert.Equal(1, LBqty(a));
             Assert.Equal(0, LBqty(b));
+        }
+
+        [Fact]
+        public void CustomDateRangeTakesInBothChosenDays()
+        {
+            string tag = "PD" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            string[] times = { "2020-03-01 09:00:00", "2020-03-05 18:00:00", "2020-03-06 08:00:00" };
+            for (int i = 0; i < times.Length; i++)
+                db.UpdateSql($"update lt_PrintRecord set LDateTime = '{times[i]}' where Lepc = '{Seed(tag + i, "PO")}'");
+            using (FrmPrintRecord form = new FrmPrintRecord())
+            {
+                Field<RadioButton>(form, "rb_zdy").Checked = true;
+                foreach (string name in new[] { "txt_date1", "txt_date2" })
+                {
+                    DateTimeInput date = Field<DateTimeInput>(form, name);
+                    date.Value = new DateTime(2020, 3, name == "txt_date1" ? 1 : 5);
+                    date.Checked = true;
+                }
+                ListView lv = Query(form, tag);
+                Assert.Equal(new[] { tag + "1", tag + "0" }, lv.Items.Cast<ListViewItem>().Select(x => x.SubItems[1].Text));
+            }
         }
 
         [Fact]

@@ -156,6 +156,7 @@ namespace zenrara.Tests
             // 列表按单号查出，双击打开的窗口读回两行明细
             FrmArrivalNotice list = new FrmArrivalNotice();
             Get<TextBox>(list, "txt_Lpo").Text = lpo;
+            Get<TextBox>(list, "txt_ZDUser").Text = "admin";
             Call(list, "Sel");
             ListView lv = Get<ListView>(list, "lvdata");
             Assert.Equal(2, lv.Items.Count);

@@ -71,7 +71,7 @@ namespace zenrara.DLL
                 string filename = AppConfig.AppPath + "\\Log\\" + dt.ToString("yyyyMMdd") + ".txt";
                 System.IO.FileInfo file = new System.IO.FileInfo(filename);
                 if (!file.Exists)
-                    file.Create();
+                    file.Create().Close();
 
                 using (System.IO.FileStream fos = file.Open(System.IO.FileMode.Append, System.IO.FileAccess.Write))
                 {

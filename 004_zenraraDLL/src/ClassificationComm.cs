@@ -99,7 +99,7 @@ namespace zenrara.DLL
         }
         public int GetDelte(MClassification mClassification)
         {
-            string sql = "delete from lt_classification where Luid = " + mClassification.Luid + " or Lcuid = " + mClassification.Lcuid;
+            string sql = "delete from lt_classification where Luid = " + mClassification.Luid + " or Lcuid = " + mClassification.Luid;
             return warehouseBase.GetDelete(sql);
         }
         public TreeView Getdata(TreeView _tv, string Lcuid)

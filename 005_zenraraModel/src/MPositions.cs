@@ -11,6 +11,7 @@ namespace zenrara.Model
         /// </summary>
         public string LrnCount { get; set; }
         public int LCuid { get; set; }
+        public int LWuid { get; set; }
         public string Lremark { get; set; }
         public bool LEnabled { get; set; }
     }

@@ -74,7 +74,7 @@ namespace zenrara.Storage
             if (txt_LWLNO.Text.Trim() != "")
                 where += " and Lval01 = '" + SqlText(txt_LWLNO.Text.Trim()) + "'";
             if (txt_ZDUser.Text.Trim() != "")
-                where += " and LZDdate = '" + SqlText(txt_ZDUser.Text.Trim()) + "'";
+                where += " and LZDuser = '" + SqlText(txt_ZDUser.Text.Trim()) + "'";
 
 
             // Only one date option applies; rb_7 is checked at start. The 7 and 15 day options

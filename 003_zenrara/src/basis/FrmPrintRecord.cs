@@ -81,7 +81,7 @@ namespace zenrara.basis
             else
                         if (rb_zdy.Checked)
                 if (txt_date1.Text.Trim() != "" && txt_date2.Text.Trim() != "")
-                    @where += string.Format(" and (LDateTime >= '{0}%' and LDateTime <= '{1}%')", txt_date1.Text, txt_date2.Text);
+                    @where += string.Format(" and (date(LDateTime) >= '{0}' and date(LDateTime) <= '{1}')", txt_date1.Text, txt_date2.Text);
             //GetSel 查询并在表格中显示
             Action<string> action = new Action<string>(GetSel);
             // Invoke runs GetSel on this thread before the count below is read.
