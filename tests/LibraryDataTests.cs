@@ -3,8 +3,14 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
 using Xunit;
 using zenrara.Common;
 using zenrara.Controls;
@@ -112,6 +118,68 @@ namespace zenrara.Tests
             Assert.Equal(2, dll.GetDatagridShow(where).Count);
             Assert.Contains(dll.GetWmsDatas(), x => x.LVal02 == tag);
             Assert.Equal(2, dll.GetDelte(string.Join(",", rows.Select(x => x.Luid))));
+
+            // 比标题行多出的单元格不读入；标题行有误时报出原因，而不是“无数据”
+            HSSFWorkbook book = new HSSFWorkbook();
+            ISheet sheet = book.CreateSheet();
+            sheet.CreateRow(0).CreateCell(0).SetCellValue("LVal01");
+            IRow wide = sheet.CreateRow(1);
+            wide.CreateCell(0).SetCellValue("M3");
+            wide.CreateCell(1).SetCellValue("多出");
+            ISheet twice = book.CreateSheet();
+            twice.CreateRow(0).CreateCell(0).SetCellValue("LVal01");
+            twice.GetRow(0).CreateCell(1).SetCellValue("LVal01");
+            using (FileStream fs = File.Create(file))
+            {
+                book.Write(fs);
+            }
+            read = new ExcelHelper().ExcelToTable(file, out msg);
+            Assert.Equal("", msg);
+            Assert.Equal("M3", read.Rows[0][0]);
+            book.SetSheetOrder(book.GetSheetName(1), 0);
+            using (FileStream fs = File.Create(file))
+            {
+                book.Write(fs);
+            }
+            Assert.Null(new ExcelHelper().ExcelToTable(file, out msg));
+            File.Delete(file);
+            Assert.DoesNotContain("无数据", msg);
+        }
+
+        [Fact]
+        public void FormPostIsUrlEncodedAndFailedGetGivesNull()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            HttpListener server = new HttpListener();
+            server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            server.Start();
+            string before = AppConfig.ServerPostPath;
+            AppConfig.ServerPostPath = "http://127.0.0.1:" + port + "/";
+            try
+            {
+                // 对端把收到的表单按 & 与 = 拆开，解码后原样回送第一个字段
+                Task.Run(() =>
+                {
+                    HttpListenerContext c = server.GetContext();
+                    string body = new StreamReader(c.Request.InputStream).ReadToEnd();
+                    string[] fields = body.Split('&');
+                    byte[] reply = Encoding.UTF8.GetBytes(fields.Length + "|" + WebUtility.UrlDecode(fields[0].Split('=')[1]));
+                    c.Response.OutputStream.Write(reply, 0, reply.Length);
+                    c.Response.Close();
+                });
+                string value = "毛巾&规格=60x120 +1";
+                Assert.Equal("1|" + value, HttpWebRequestUtil.GetPosetValAsync("save", new Dictionary<string, string> { { "name", value } }));
+                server.Stop();
+                Assert.Null(HttpWebRequestUtil.GetBytes("get").Result);
+            }
+            finally
+            {
+                AppConfig.ServerPostPath = before;
+                server.Close();
+            }
         }
 
         [Fact]

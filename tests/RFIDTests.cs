@@ -47,9 +47,9 @@ namespace zenrara.Tests
             return Num("insert into lt_data (LVal01, LVal02, LVal03) values ('" + code + "', '毛巾', '60x120'); select last_insert_id()");
         }
 
-        private static void Reader(int port, int ltypes)
+        private static void Reader(int port, int ltypes, int ltype = 4)
         {
-            Db.UpdateSql(string.Format("insert into lt_Readers (Lip, Lport, Ltype, Ltypes, Lxlh, Lwz) values ('127.0.0.1', '{0}', 4, {1}, '', '{2}')", port, ltypes, Mark));
+            Db.UpdateSql(string.Format("insert into lt_Readers (Lip, Lport, Ltype, Ltypes, Lxlh, Lwz) values ('127.0.0.1', '{0}', {3}, {1}, '', '{2}')", port, ltypes, Mark, ltype));
         }
 
         private static T Get<T>(object o, string name)
@@ -172,18 +172,37 @@ namespace zenrara.Tests
                     Get<ToolStripButton>(f, "btn_Start").PerformClick();
                     ListView inList = Get<ListView>(f, "lv_Rdata"), outList = Get<ListView>(f, "lv_Cdata");
 
-                    peer.Send(epc);
+                    // 标签留在天线场内被连续读到，只入库一次
+                    peer.Send(epc, epc);
                     Until(() => inList.Items.Count == 1);
+                    Pump(500);
+                    peer.Send(epc);
+                    Pump(500);
+                    Assert.Equal(1, inList.Items.Count);
+                    Assert.Equal(0, outList.Items.Count);
                     string serial = inList.Items[0].SubItems[5].Text;
                     Assert.NotEqual("", serial);
                     Assert.Equal(epc, inList.Items[0].SubItems[1].Text);
                     Assert.Equal(material, Num("select LAuid from lt_stock where Lepc = '" + epc + "'"));
                     Assert.Equal(1, Num("select count(*) from lt_InboundRecord where Lepc = '" + epc + "' and LAuid = " + material + " and Lxlh = '" + serial + "'"));
 
+                    // 离开场内超过 2 秒再读到，出库
+                    Pump(5500);
                     peer.Send(epc);
                     Until(() => outList.Items.Count == 1);
                     Assert.Equal(0, Num("select count(*) from lt_stock where Lepc = '" + epc + "'"));
                     Assert.Equal(1, Num("select count(*) from lt_OutboundRecord where Lepc = '" + epc + "' and LAuid = " + material));
+
+                    // 停止时仍在读卡的线程被中止，再次开始后照常入库
+                    Thread old = Get<System.Collections.Generic.List<Thread>>(f, "RfidThreads")[0];
+                    Get<ToolStripButton>(f, "btn_Stop").PerformClick();
+                    Get<ToolStripButton>(f, "btn_Start").PerformClick();
+                    Until(() => !old.IsAlive);
+                    string again = U("T");
+                    Db.UpdateSql("insert into lt_PrintRecord (LAuid, Lepc) values (" + material + ", '" + again + "')");
+                    peer.Send(again);
+                    Until(() => inList.Items.Count == 2);
+                    Assert.Equal(again, inList.Items[0].SubItems[1].Text);
 
                     Get<ToolStripButton>(f, "btn_Stop").PerformClick();
                     CloseWithOk(f);
@@ -220,6 +239,8 @@ namespace zenrara.Tests
             using (Peer peer = new Peer())
             {
                 Reader(peer.Port, 1);
+                // 天线数 16 的读写器在读卡线程里出错：只关掉它，别的读写器照常盘点
+                Reader(peer.Port + 1, 1, 16);
                 FrmOneInventory f = new FrmOneInventory();
                 try
                 {
@@ -229,6 +250,7 @@ namespace zenrara.Tests
                     start.PerformClick();
                     ListView pd = Get<ListView>(f, "lv_PDdata"), hz = Get<ListView>(f, "lv_HZdata");
 
+                    Until(() => Get<DevComponents.DotNetBar.LabelItem>(f, "lbl_status").Text.Contains("读取失败"));
                     peer.Send(epcs[0], epcs[1], epcs[0], epcs[2]);
                     Until(() => pd.Items.Count == 3);
                     Pump(3000);

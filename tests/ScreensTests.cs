@@ -60,7 +60,7 @@ namespace zenrara.Tests
         public void UserSavedLogsInWithPasswordThenDeleted()
         {
             FrmUsers form = new FrmUsers();
-            Call(form, "FrmUsers_Load");
+            form.Show();
             string name = U("u");
             Call(form, "QXIN_Click");
             Get<TextBox>(form, "txt_Lname").Text = name;
@@ -71,12 +71,27 @@ namespace zenrara.Tests
             Assert.True(new FrmLogin().Login(name, "pw1", out string msg), msg);
             Assert.False(new FrmLogin().Login(name, "pw2", out msg));
 
+            // 输入的密码在改选用户后清空，保存不改动该用户的密码
             TreeView tree = Get<TreeView>(form, "trUsers");
+            Get<TextBox>(form, "txt_Lpwd").Text = "typed";
+            tree.SelectedNode = Node(tree, luid);
+            Click(form, "toolStripButton4_Click");
+            Assert.True(new FrmLogin().Login(name, "pw1", out msg), msg);
+            // 看过该用户后新增的无密码用户不带上他的密码
+            tree.SelectedNode = Node(tree, luid);
+            Call(form, "QXIN_Click");
+            Get<TextBox>(form, "txt_Lname").Text = name + "n";
+            Click(form, "toolStripButton4_Click");
+            Assert.Equal("", Val($"select Lpwd from lt_Users where Lname = '{name}n'"));
+            tree.SelectedNode = Node(tree, Convert.ToInt32(Val($"select Luid from lt_Users where Lname = '{name}n'")));
+            Click(form, "QXDE_Click");
+
             tree.SelectedNode = Node(tree, luid);
             Click(form, "QXDE_Click");
             Assert.Null(Node(tree, luid));
             Assert.False(new FrmLogin().Login(name, "pw1", out msg));
             Assert.Equal("账户不存在，请重新输入", msg);
+            form.Close();
         }
 
         [Fact]
@@ -106,9 +121,16 @@ namespace zenrara.Tests
                 ListViewItem row = Get<ListView>(again, "listView1").Items.Cast<ListViewItem>().Single(x => x.Text == "127.0.0.9");
                 Assert.Equal(new[] { "6001", "4", "门口读写器" }, new[] { row.SubItems[1].Text, row.SubItems[2].Text, row.SubItems[3].Text });
                 Assert.Equal(readers.Count + 1, dll.GetIPInfo().Count);
+
+                // 读取失败时报错，且不能再保存读写器列表
+                typeof(zenrara.DAL.SqllikeDBHelper).GetProperty("ConnectionString").SetValue(null, "Server=127.0.0.1;Port=1;Database=zenrara;User ID=zenrara;Password=zenrara");
+                FrmsysConfig failed = new FrmsysConfig();
+                Click(failed, "FrmsysConfig_Load");
+                Assert.False(Get<Button>(failed, "buttonX3").Enabled);
             }
             finally
             {
+                AppCommon.SetCon();
                 dll.GetSave(before, out string msg);
                 dll.GetIpSave(readers, out msg);
             }
@@ -122,7 +144,12 @@ namespace zenrara.Tests
             ListView lv = Get<ListView>(form, "lvdata");
             try
             {
+                // 固定列 LVal01..03 的显示勾选不能去掉
+                lv.Items[0].Selected = true;
+                Assert.False(Get<CheckBox>(form, "checkBoxX1").Enabled);
+                lv.Items[0].Selected = false;
                 lv.Items[3].Selected = true;
+                Assert.True(Get<CheckBox>(form, "checkBoxX1").Enabled);
                 Assert.Equal("LVal04", Get<TextBox>(form, "txt_val").Text);
                 Get<TextBox>(form, "txt_name").Text = "计量单位";
                 Get<CheckBox>(form, "checkBoxX1").Checked = true;
@@ -169,12 +196,35 @@ namespace zenrara.Tests
             int c = add(top + "c");
             Assert.Equal(a, Convert.ToInt32(Val($"select Lcuid from lt_classification where Luid = {c}")));
 
-            // 修改：选中节点后直接改名保存
+            // 修改：选中节点，点修改，改名保存
             tree.SelectedNode = Node(tree, t);
             tree.SelectedNode = Node(tree, b);
+            Get<ToolStripButton>(form, "QXUP").PerformClick();
             Get<TextBox>(form, "txt_Lname").Text = top + "B";
             Click(form, "toolStripButton4_Click");
             Assert.Equal(top + "B", Val($"select Lname from lt_classification where Luid = {b}"));
+            Assert.Equal(0, Convert.ToInt32(Val($"select count(*) from lt_classification where Lcuid = {b}")));
+
+            // 看过分类后选根节点保存，是新增顶级分类，不改动看过的分类
+            tree.SelectedNode = Node(tree, t);
+            tree.SelectedNode = tree.Nodes[0];
+            Get<TextBox>(form, "txt_Lname").Text = top + "R";
+            Click(form, "toolStripButton4_Click");
+            Assert.Equal(top, Val($"select Lname from lt_classification where Luid = {t}"));
+            Assert.Equal(0, Convert.ToInt32(Val($"select Lcuid from lt_classification where Lname = '{top}R'")));
+            tree.SelectedNode = Node(tree, Convert.ToInt32(Val($"select Luid from lt_classification where Lname = '{top}R'")));
+            Click(form, "QXDE_Click");
+
+            // 未选节点时删除、新增不做事
+            tree.SelectedNode = null;
+            Click(form, "QXDE_Click");
+            Call(form, "QXIN_Click");
+
+            // Getdata 把下级加到选中节点下
+            tree.SelectedNode = Node(tree, t);
+            new ClassificationComm().Getdata(tree, t.ToString());
+            Assert.Single(tree.Nodes);
+            Assert.Equal(2, Node(tree, t).Nodes.Count);
 
             tree.SelectedNode = Node(tree, t);
             tree.SelectedNode = Node(tree, a);

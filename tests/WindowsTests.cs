@@ -121,6 +121,26 @@ namespace zenrara.Tests
             FrmCustomerAdd view = new FrmCustomerAdd { Val_Luid = luid, Val_IsSave = false };
             Load(view);
             Assert.False(Get<Button>(view, "btn_Save").Enabled);
+
+            // 有新增权、无修改权的用户打开的新增窗口可以保存
+            Db.UpdateSql("insert into lt_User_Character (Lname, LEnabled) values ('只新增" + U() + "', 1)");
+            int role = Id("select max(Luid) from lt_User_Character");
+            Db.UpdateSql("insert into lt_User_Character_Sub (Lcuid, LnameUid, Lqx_in, Lqx_up, Lqx_de, Lqx_cx, Lqx_sh, Lqx_fsh) values (" + role + ", 56, 1, 0, 0, 1, 0, 0)");
+            Db.UpdateSql("insert into lt_Users (Lname, Lrose, LStatus) values ('u" + U() + "', " + role + ", 1)");
+            AppConfig.UserID = Id("select max(Luid) from lt_Users");
+            try
+            {
+                FrmCustomers customers = new FrmCustomers();
+                Load(customers);
+                Call(customers, "QXIN_Click", customers, EventArgs.Empty);
+                FrmCustomerAdd added = Get<FrmCustomerAdd>(customers, "frmCustomerAdd");
+                Assert.True(added.Val_IsSave);
+                added.Close();
+            }
+            finally
+            {
+                AppConfig.UserID = 1;
+            }
         }
 
         [Fact]
@@ -218,8 +238,12 @@ namespace zenrara.Tests
             Assert.Equal(2, detail.Items.Count);
             Assert.Equal("P" + u, detail.Items[0].SubItems[2].Text);
 
+            // 同一仓库中别的货区的库存不在盘点单内，更新库存后仍在
+            int other = NewPlace(U())[0];
+            Db.UpdateSql(string.Format("insert into lt_stock (LAuid, Lepc, LCuid, LWuid) values ({0}, 'E{1}4', {2}, {3})", a, u, other, place[1]));
             Assert.Equal("更新成功，请查看库存！", Call(add, "ImportInv"));
-            Assert.Equal(2, Id("select count(*) from lt_stock where LWuid = " + place[1]));
+            Assert.Equal(2, Id("select count(*) from lt_stock where LCuid = " + place[0] + " and LWuid = " + place[1]));
+            Assert.Equal(1, Id("select count(*) from lt_stock where Lepc = 'E" + u + "4'"));
             Assert.Equal(0, Id("select count(*) from lt_stock where Lepc = 'E" + u + "3'"));
         }
 
@@ -282,6 +306,26 @@ namespace zenrara.Tests
                 date.Checked = true;
             }
             Call(tr, "Sel");
+            Assert.Equal(2, page.nMax);
+            // 只填起始日期或只填截止日期时按一端限定
+            Get<DateTimeInput>(tr, "txt_date2").Checked = false;
+            Call(tr, "Sel");
+            Assert.Equal(2, page.nMax);
+            Get<DateTimeInput>(tr, "txt_date1").Checked = false;
+            Get<DateTimeInput>(tr, "txt_date2").Checked = true;
+            Get<DateTimeInput>(tr, "txt_date2").Value = new DateTime(2020, 1, 1);
+            Call(tr, "Sel");
+            Assert.Equal(1, page.nMax);
+
+            // 盘点单的日期条件同样按 yyyy-MM-dd 拼入
+            foreach (string name in new[] { "txt_date1", "txt_date2" })
+            {
+                DateTimeInput date = Get<DateTimeInput>(inv, name);
+                date.Value = name == "txt_date1" ? new DateTime(2020, 1, 2) : new DateTime(2020, 1, 3);
+                date.Checked = true;
+            }
+            page = Get<ListviewitemPage>(inv, "listviewitemPage1");
+            Call(inv, "Sel");
             Assert.Equal(2, page.nMax);
         }
     }

@@ -4,7 +4,7 @@ namespace zenrara.Common
 {
     public class AppConfig
     {
-        public static string ServerPostPath { get { return "http://wms-server.example:46131"; } }
+        public static string ServerPostPath { get; set; } = "http://wms-server.example:46131";
 
         public AppConfig()
         {

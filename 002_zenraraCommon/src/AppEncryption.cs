@@ -114,7 +114,7 @@ namespace zenrara.Common
             string strdata = string.Empty;
             for (int i = 0; i < b.Length; i++)
             {
-                strdata += Convert.ToString(b[i], 16);
+                strdata += b[i].ToString("x2");
             }
             if (strdata.Length % 4 != 0)
             {

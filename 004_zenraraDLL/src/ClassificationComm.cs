@@ -108,7 +108,7 @@ namespace zenrara.DLL
             _tv.SelectedNode.Nodes.Clear();
             for (int i = 0; i < listResult.Count; i++)
             {
-                _tv.Nodes.Add(listResult[i].Luid.ToString(), listResult[i].Lname);
+                _tv.SelectedNode.Nodes.Add(listResult[i].Luid.ToString(), listResult[i].Lname);
             }
             _tv.ExpandAll();
             return _tv;

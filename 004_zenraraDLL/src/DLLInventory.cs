@@ -181,7 +181,7 @@ namespace zenrara.DLL
             {
                 msg = "";
                 List<string> sql = new List<string>();
-                sql.Add("delete from lt_stock where LWuid = "+ LWuid);
+                sql.Add("delete from lt_stock where LCuid = " + LCuid + " and LWuid = "+ LWuid);
 
                 List<MInventorySub> mInventorySubs = warehouseBase_sub.FindList("select * from lt_inventory_sub where LStatus = 1 and LSuid = " + Luid);
                 for (int i = 0; i < mInventorySubs.Count; i++)

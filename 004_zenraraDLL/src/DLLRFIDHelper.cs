@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using UHFReader09CSharp;
 
 namespace zenrara.DLL
@@ -180,9 +181,11 @@ namespace zenrara.DLL
                 }
 
             }
-            catch
+            catch (Exception ex) when (!(ex is ThreadAbortException))
             {
+                // 读写器出错：关闭端口并返回失败码；停止读卡时中止线程不算出错
                 CloseByTcp();
+                fCmdRet = -1;
             }
             return fCmdRet;
         }

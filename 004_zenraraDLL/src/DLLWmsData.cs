@@ -36,20 +36,26 @@ namespace zenrara.DLL
             try
             {
                 List<string> sqls = new List<string>();
+                List<object[]> paras = new List<object[]>();
                 for (int i = 0; i < dataTable.Rows.Count; i++)
                 {
                     string sl = "";
                     string value = "";
+                    object[] para = new object[dataTable.Columns.Count + 1];
                     for (int j = 0; j < dataTable.Columns.Count; j++)
                     {
+                        // 列名（表头）加反引号作标识符，值作参数
                         string ss = dataTable.Columns[j].ColumnName;
-                        sl += ss + ",";
-                        value += "'" + SqlText(dataTable.Rows[i][j]) + "',";
+                        sl += "`" + ss.Replace("`", "``") + "`,";
+                        value += "@p" + j + ",";
+                        para[j] = Convert.ToString(dataTable.Rows[i][j]);
                     }
-                    string sql = string.Format("insert into lt_data ({0}LNewUser) values ({1}'{2}')", sl, value, SqlText(AppConfig.UserName));
+                    para[dataTable.Columns.Count] = Convert.ToString(AppConfig.UserName);
+                    string sql = string.Format("insert into lt_data ({0}LNewUser) values ({1}@p{2})", sl, value, dataTable.Columns.Count);
                     sqls.Add(sql);
+                    paras.Add(para);
                 }
-                WarehouseBase.SetExecuteSqlTransaction(sqls);
+                WarehouseBase.SetExecuteSqlTransaction(sqls, paras);
                 msg = sqls.Count + " 条 导入成功！";
             }
             catch (Exception ex)

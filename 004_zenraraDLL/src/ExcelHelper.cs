@@ -32,7 +32,7 @@ namespace zenrara.DLL
             try
             {
                 ISheet sheet = null;
-                FileStream fs = new FileStream(filePath, System.IO.FileMode.Open, FileAccess.Read);
+                using FileStream fs = new FileStream(filePath, System.IO.FileMode.Open, FileAccess.Read);
                 if (fileExt == ".xlsx")
                 {
                     XSSFWorkbook wk = new XSSFWorkbook(fs);
@@ -103,9 +103,10 @@ namespace zenrara.DLL
                     dt.Columns.Add(cell.StringCellValue);
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                strMsg = "工作表" + sheetName + "中无数据";
+                // 没有标题行时为无数据，否则报出标题行的错误（空白、数字或重复的标题）
+                strMsg = "工作表" + sheetName + (rowF == null ? "中无数据" : "标题行有误：" + ex.Message);
                 return null;
             } 
 
@@ -116,7 +117,8 @@ namespace zenrara.DLL
                 DataRow dr = dt.NewRow();
                 if (row != null)
                 {
-                    for (int cellIndex = row.FirstCellNum; cellIndex < row.LastCellNum; cellIndex++)
+                    // 超出标题列的单元格没有对应的列，不读入
+                    for (int cellIndex = row.FirstCellNum; cellIndex < row.LastCellNum && cellIndex < dt.Columns.Count; cellIndex++)
                     {
                         if (row.GetCell(cellIndex) != null)
                         {

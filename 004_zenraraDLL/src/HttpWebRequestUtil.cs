@@ -38,9 +38,10 @@ namespace zenrara.DLL
                 }
                 return null;
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                return e.Message;
+                // 失败与非 200 应答一样返回 null，不把异常文字当作应答内容
+                return null;
             }
         }
 
@@ -103,11 +104,11 @@ namespace zenrara.DLL
                          {
                              if (istart > 0)
                              {
-                                 builders.AppendFormat("&{0}={1}", key, parameters[key]);
+                                 builders.AppendFormat("&{0}={1}", WebUtility.UrlEncode(key), WebUtility.UrlEncode(parameters[key]));
                              }
                              else
                              {
-                                 builders.AppendFormat("{0}={1}", key, parameters[key]);
+                                 builders.AppendFormat("{0}={1}", WebUtility.UrlEncode(key), WebUtility.UrlEncode(parameters[key]));
                              }
                              istart += 1;
                          }

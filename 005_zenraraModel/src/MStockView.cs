@@ -21,7 +21,7 @@ namespace zenrara.Model
         public string Wname { get; set; }
         public string Pname { get; set; }
         public string SupName { get; set; }
-        string Pno { get; set; }
+        public string Pno { get; set; }
         public string LDateTime { get; set; }
         /// <summary>
         /// LDateTime and LFDate are text, so comparing them needs parsing first.

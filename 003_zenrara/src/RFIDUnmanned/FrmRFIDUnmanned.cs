@@ -58,23 +58,27 @@ namespace zenrara.RFIDUnmanned
                     DateTimeNew = DateTime.Now;
                     string lepc = RFIDTag.UID;
                     // A tag already in Epcs_Cache is skipped, so repeated reads of one tag book it
-                    // once until the cache is cleared.
-                    MEPCCache EPCS = Epcs_Cache.Find(x => x.EPC == lepc);
-                    if (EPCS == null)
+                    // once until the cache is cleared. Readers call back on their own threads, so
+                    // the cache is used under its lock.
+                    lock (Epcs_Cache)
                     {
-                        EPCS = new MEPCCache()
+                        MEPCCache EPCS = Epcs_Cache.Find(x => x.EPC == lepc);
+                        if (EPCS == null)
                         {
-                            EPC = lepc,
-                            Lxlh = read.Lxlh
-                        };
-                        Epcs_Cache.Add(EPCS);
-                        // DataProcessing blocks on Invoke until the UI thread runs it, so it is
-                        // started on a task to keep this callback from waiting on the UI.
-                        Task.Run(() =>
-                        {
-                            DataProcessing(lepc,read.Lxlh);
-                        });
+                            EPCS = new MEPCCache()
+                            {
+                                EPC = lepc,
+                                Lxlh = read.Lxlh
+                            };
+                            Epcs_Cache.Add(EPCS);
+                            // DataProcessing blocks on Invoke until the UI thread runs it, so it is
+                            // started on a task to keep this callback from waiting on the UI.
+                            Task.Run(() =>
+                            {
+                                DataProcessing(lepc,read.Lxlh);
+                            });
 
+                        }
                     }
                 }
             }
@@ -119,9 +123,8 @@ namespace zenrara.RFIDUnmanned
                     lv_Cdata.Items.Insert(0, new ListViewItem(new string[] { (lv_Cdata.Items.Count + 1).ToString(), Lepc, stockView.Lval01, stockView.Lval02, stockView.Lval03, Lxlh, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") }));
                 }
                 dLLNoticeUnmanned.SetOutboundRecord();
-                // Emptying the cache after every booking means any tag read again after this point
-                // is handled as new.
-                Epcs_Cache.Clear();
+                // The tag stays in the cache while it is still being read; time_c empties the
+                // cache once reads stop, so a tag that leaves and comes back is booked again.
                 lv_Cdata.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
             }));
         }
@@ -273,7 +276,10 @@ namespace zenrara.RFIDUnmanned
                     t.Start(dLLRFIDHelpers[i]);
                     RfidThreads.Add(t);
                 }
-                Epcs_Cache.Clear();
+                lock (Epcs_Cache)
+                {
+                    Epcs_Cache.Clear();
+                }
             }
             else
             {
@@ -283,7 +289,9 @@ namespace zenrara.RFIDUnmanned
                 btn_Stop.Enabled = false;
                 for (int i = 0; i < RfidThreads.Count; i++)
                 {
-                    if (RfidThreads[i].Join(100))
+                    // A thread still polling after 100 ms is aborted, so it cannot go on beside
+                    // the threads of a later start.
+                    if (!RfidThreads[i].Join(100))
                         RfidThreads[i].Abort();
                 }
                 RfidThreads.Clear();
@@ -316,13 +324,12 @@ namespace zenrara.RFIDUnmanned
                 }
             }
 
-            catch
+            catch (Exception ex) when (!(ex is ThreadAbortException))
             {
-                for (int i = 0; i < dLLRFIDHelpers.Count; i++)
-                {
-                    dLLRFIDHelpers[i].CloseByTcp();
-                }
-
+                // The failing reader is closed and raises an alarm; the other readers go on.
+                AppCommon.SetLog(ex.Message, "无人监控界面");
+                Reader.CloseByTcp();
+                this.Wln("读写器：" + Reader.ipAddr + "读取失败");
             }
 
         }
@@ -339,7 +346,10 @@ namespace zenrara.RFIDUnmanned
             {
                 if (Epcs_Cache.Count > 0)
                 {
-                    Epcs_Cache.Clear();
+                    lock (Epcs_Cache)
+                    {
+                        Epcs_Cache.Clear();
+                    }
                 }
             }
         }

@@ -78,7 +78,8 @@ namespace zenrara.Stock
             else
             {
                 frmInventoryAdd = new FrmInventoryAdd();
-                frmInventoryAdd.Val_IsSave = IsSave;
+                // A new sheet needs the insert right; IsSave holds the update right.
+                frmInventoryAdd.Val_IsSave = QXIN.Enabled;
                 // The create path passes 0, while the open paths pass the selected sheet's id.
                 frmInventoryAdd.Val_Luid = 0;
                 frmInventoryAdd.Show();
@@ -107,9 +108,11 @@ namespace zenrara.Stock
             if (cbo_Ltype.Text.Trim() != "")
                 str += " and Ltype = '" + cbo_Ltype.Text.Trim().Replace("'", "''") + "'";
 
-            // The range applies only when the start date has text. Both ends are inclusive.
+            // Each date box with text bounds the range on its side. Both ends are inclusive.
             if (txt_date1.Text.Trim() != "")
-                str += string.Format(" and (LPdate >= '{0}' and LPdate <= '{1}')", txt_date1.Text.Replace("'", "''"), txt_date2.Text.Replace("'", "''"));
+                str += string.Format(" and LPdate >= '{0}'", txt_date1.Text.Replace("'", "''"));
+            if (txt_date2.Text.Trim() != "")
+                str += string.Format(" and LPdate <= '{0}'", txt_date2.Text.Replace("'", "''"));
 
             // GetInfo takes the paging control and the result replaces the field.
             listviewitemPage1 = dLLInventory.GetInfo(str, listviewitemPage1, listviewitemPageUpdate);

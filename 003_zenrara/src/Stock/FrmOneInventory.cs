@@ -67,22 +67,26 @@ namespace zenrara.Stock
                     DateTimeNew = DateTime.Now;
                     string lepc = structure.UID;
                     // Each EPC is handled once per cache lifetime, tagged with the serial of the
-                    // reader that saw it first.
-                    var vv = this.Epcs_Cache.Find(x => x.EPC == lepc);
-                    if (vv == null)
+                    // reader that saw it first. Readers call back on their own threads, so the
+                    // cache is used under its lock.
+                    lock (this.Epcs_Cache)
                     {
-                        var mEPC = new MEPCCache
+                        var vv = this.Epcs_Cache.Find(x => x.EPC == lepc);
+                        if (vv == null)
                         {
-                            EPC = lepc,
-                            Lxlh = item.Lxlh
-                        };
-                        this.Epcs_Cache.Add(mEPC);
-                        // Processing is passed to the thread pool so the reader callback returns
-                        // at once. DataProcessing marshals back to the UI thread itself.
-                        Task.Run(() =>
-                        {
-                            DataProcessing(lepc, item.Lxlh);
-                        });
+                            var mEPC = new MEPCCache
+                            {
+                                EPC = lepc,
+                                Lxlh = item.Lxlh
+                            };
+                            this.Epcs_Cache.Add(mEPC);
+                            // Processing is passed to the thread pool so the reader callback returns
+                            // at once. DataProcessing marshals back to the UI thread itself.
+                            Task.Run(() =>
+                            {
+                                DataProcessing(lepc, item.Lxlh);
+                            });
+                        }
                     }
                 }
             }
@@ -231,7 +235,10 @@ namespace zenrara.Stock
                     RfidThreads.Add(thread);
                 }
                 // Cleared as reading starts, so a tag seen in an earlier session is checked again.
-                this.Epcs_Cache.Clear();
+                lock (this.Epcs_Cache)
+                {
+                    this.Epcs_Cache.Clear();
+                }
             }
             else
             {
@@ -241,7 +248,9 @@ namespace zenrara.Stock
                 btn_Stop.Enabled = false;
                 for (int i = 0; i < RfidThreads.Count; i++)
                 {
-                    if (RfidThreads[i].Join(100))
+                    // A thread still polling after 100 ms is aborted, so it cannot go on beside
+                    // the threads of a later start.
+                    if (!RfidThreads[i].Join(100))
                     {
                         RfidThreads[i].Abort();
                     }
@@ -270,7 +279,10 @@ namespace zenrara.Stock
                     thread.Start(dLLRFIDHelpers[i]);
                     RfidThreads.Add(thread);
                 }
-                this.Epcs_Cache.Clear();
+                lock (this.Epcs_Cache)
+                {
+                    this.Epcs_Cache.Clear();
+                }
             }
             else
             {
@@ -280,7 +292,9 @@ namespace zenrara.Stock
                 btn_Stop.Enabled = false;
                 for (int i = 0; i < RfidThreads.Count; i++)
                 {
-                    if (RfidThreads[i].Join(100))
+                    // A thread still polling after 100 ms is aborted, so it cannot go on beside
+                    // the threads of a later start.
+                    if (!RfidThreads[i].Join(100))
                     {
                         RfidThreads[i].Abort();
                     }
@@ -316,12 +330,12 @@ namespace zenrara.Stock
                     }
                 }
             }
-            catch
+            catch (Exception ex) when (!(ex is ThreadAbortException))
             {
-                for (int i = 0; i < dLLRFIDHelpers.Count; i++)
-                {
-                    dLLRFIDHelpers[i].CloseByTcp();
-                }
+                // The failing reader is closed and shown in the status; the other readers go on.
+                AppCommon.SetLog(ex.Message, "一键盘点界面");
+                dLLRFIDHelper.CloseByTcp();
+                this.BeginInvoke(new Action(() => this.lbl_status.Text = "读写器：" + dLLRFIDHelper.ipAddr + "读取失败"));
             }
 
         }
@@ -335,7 +349,10 @@ namespace zenrara.Stock
             {
                 if (this.Epcs_Cache.Count > 0)
                 {
-                    this.Epcs_Cache.Clear();
+                    lock (this.Epcs_Cache)
+                    {
+                        this.Epcs_Cache.Clear();
+                    }
                 }
             }
         }
@@ -399,6 +416,7 @@ namespace zenrara.Stock
             this.Invoke(new EventHandler(delegate
             {
                 this.lv_HZdata.Items.Clear();
+                Random random = new Random();
                 for (int i = 0; i < 100; i++)
                 {
 
@@ -406,7 +424,7 @@ namespace zenrara.Stock
                     // top, so 100 rows read 100 down to 1.
                     this.lv_HZdata.Items.Insert(0, new ListViewItem(new string[] {
                         (this.lv_HZdata.Items.Count+1).ToString(),
-                        "测试编号","测试名称","测试规格",new Random().Next(1,1000).ToString() }));
+                        "测试编号","测试名称","测试规格",random.Next(1,1000).ToString() }));
                 }
                 this.lv_HZdata.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
             }));

@@ -78,11 +78,15 @@ namespace zenrara.Stock
 				// it goes in as the column name.
 				text += string.Format(" and {0} like '%{1}%'", this.cbo_zdy.SelectedValue, this.txt_zdy.Text.Trim().Replace("'", "''"));
 			}
-			// Only the start box is tested. The time bounds stretch the range to whole days, from
-			// 00:00:00 on the first day to 23:59:59 on the last.
+			// Each filled date box bounds the range on its side. The time bounds stretch the range
+			// to whole days, from 00:00:00 on the first day to 23:59:59 on the last.
 			if (this.txt_date1.Text.Trim() != "")
 			{
-				text += string.Format(" and (LdateTime >= '{0} 00:00:00' and LdateTime <= '{1} 23:59:59')", this.txt_date1.Text, this.txt_date2.Text);
+				text += string.Format(" and LdateTime >= '{0} 00:00:00'", this.txt_date1.Text);
+			}
+			if (this.txt_date2.Text.Trim() != "")
+			{
+				text += string.Format(" and LdateTime <= '{0} 23:59:59'", this.txt_date2.Text);
 			}
 			// The control that GetInfo returns replaces the field, and export reads from that
 			// field.

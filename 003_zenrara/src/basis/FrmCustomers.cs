@@ -44,7 +44,8 @@ namespace zenrara.basis
             else
             {
                 frmCustomerAdd = new FrmCustomerAdd();
-                frmCustomerAdd.Val_IsSave = this.IsSave;
+                // A new customer needs the insert right; IsSave holds the update right.
+                frmCustomerAdd.Val_IsSave = this.QXIN.Enabled;
                 // 0 is passed for a new customer; editing passes the selected ID.
                 frmCustomerAdd.Val_Luid = 0;
                 frmCustomerAdd.Show();

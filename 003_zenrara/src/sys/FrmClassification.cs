@@ -46,9 +46,9 @@ namespace zenrara.sys
         // </summary>
         private void QXDE_Click(object sender, EventArgs e)
         {
-            // The node named "0" is the tree root and is never deleted. A node must be selected
-            // before this runs.
-            if (this.tv_AssetsType.SelectedNode.Name != "0")
+            // The node named "0" is the tree root and is never deleted. With no node selected
+            // nothing happens.
+            if (this.tv_AssetsType.SelectedNode != null && this.tv_AssetsType.SelectedNode.Name != "0")
             {
                 DialogResult result = MessageBox.Show("警告：连同下级一起删除\r\n是否要删除[" + this.tv_AssetsType.SelectedNode.Text + "]?", "系统提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                 if (result == DialogResult.OK)
@@ -76,13 +76,25 @@ namespace zenrara.sys
         // </summary>
         private void QXIN_Click(object sender, EventArgs e)
         {
-            // Both 新增 and 修改 run this handler. The selected node becomes the parent, and the id
-            // resets to "0", so the fields no longer refer to an existing category.
+            // 新增: the selected node becomes the parent, and the id resets to "0", so saving
+            // inserts a new category. With no node selected nothing happens.
+            if (this.tv_AssetsType.SelectedNode == null) return;
             this.txt_Lcuid.Text = this.tv_AssetsType.SelectedNode.Name;
             this.txt_sLname.Text = this.tv_AssetsType.SelectedNode.Text;
             this.lbl_Luid.Text = "0";
             this.txt_Lname.Text = "";
             this.txt_LRemark.Text = "";
+            this.txt_Lname.Focus();
+        }
+
+        // <summary>
+        // 修改
+        // </summary>
+        private void QXUP_Click(object sender, EventArgs e)
+        {
+            // The selected category is read back into the fields, so saving updates it by its id.
+            if (this.tv_AssetsType.SelectedNode == null) return;
+            this.FillTv(this.tv_AssetsType.SelectedNode.Name);
             this.txt_Lname.Focus();
         }
 
@@ -95,7 +107,7 @@ namespace zenrara.sys
 
         /// <summary>
         /// PropID is the selected node's Name, which is the category id. The fields are cleared
-        /// first, so an id with no record leaves them blank with parent "0".
+        /// first, so an id with no record leaves them blank with parent "0" and id "0".
         /// </summary>
         private void FillTv(string PropID)
         {
@@ -103,6 +115,7 @@ namespace zenrara.sys
             try
             {
                 this.txt_Lcuid.Text = "0";
+                this.lbl_Luid.Text = "0";
                 // A top-level node has no Parent, so reading its Text throws and the parent name
                 // falls back to empty.
                 try
@@ -128,9 +141,9 @@ namespace zenrara.sys
                     }
                 }
             }
-            catch
+            catch (Exception exception)
             {
-                MessageBox.Show(str);
+                MessageBox.Show(exception.Message);
             }
         }
 
@@ -298,7 +311,7 @@ namespace zenrara.sys
             this.QXUP.Size = new Size(0x24, 0x2e);
             this.QXUP.Text = "修改";
             this.QXUP.TextImageRelation = TextImageRelation.ImageAboveText;
-            this.QXUP.Click += new EventHandler(this.QXIN_Click);
+            this.QXUP.Click += new EventHandler(this.QXUP_Click);
             this.toolStripSeparator2.Name = "toolStripSeparator2";
             this.toolStripSeparator2.Size = new Size(6, 0x31);
             base.AutoScaleDimensions = new SizeF(6f, 12f);

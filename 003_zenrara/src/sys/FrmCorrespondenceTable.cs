@@ -37,8 +37,8 @@ namespace zenrara.sys
 
         private void buttonX1_Click(object sender, EventArgs e)
         {
-            // A blank display name is ignored without a message.
-            if (!(this.txt_name.Text.Trim() == ""))
+            // A blank display name, or no selected row (blank key), is ignored without a message.
+            if (!(this.txt_name.Text.Trim() == "") && this.txt_val.Text.Trim() != "")
             {
                 // txt_val is read-only, so the key always comes from the selected row.
                 if (this.tableComm.UpdateVal(this.txt_val.Text.Trim(), this.txt_name.Text.Trim(), this.checkBoxX1.Checked))
@@ -215,15 +215,17 @@ namespace zenrara.sys
                 this.txt_val.Text = this.lvdata.SelectedItems[0].SubItems[0].Text;
                 this.txt_name.Text = this.lvdata.SelectedItems[0].SubItems[1].Text;
                 // LVal01, LVal02 and LVal03 are the fixed columns named in label3. Their name is
-                // locked and their visibility is forced on.
+                // locked and their visibility is forced on and locked.
                 if (((this.txt_val.Text.Trim() == "LVal01") || (this.txt_val.Text.Trim() == "LVal02")) || (this.txt_val.Text.Trim() == "LVal03"))
                 {
                     this.txt_name.ReadOnly = true;
                     this.checkBoxX1.Checked = true;
+                    this.checkBoxX1.Enabled = false;
                 }
                 else
                 {
                     this.txt_name.ReadOnly = false;
+                    this.checkBoxX1.Enabled = true;
                     this.checkBoxX1.Checked = this.lvdata.SelectedItems[0].SubItems[2].Text == "是";
                 }
             }

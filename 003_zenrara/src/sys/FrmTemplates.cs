@@ -65,11 +65,16 @@ namespace zenrara.sys
                     }
                     else
                     {
-                        FrmFastreportDesigner f = new FrmFastreportDesigner(lvdata.SelectedItems[0].SubItems[0].Text);
-                        f.ShowDialog();
+                        using (FrmFastreportDesigner f = new FrmFastreportDesigner(lvdata.SelectedItems[0].SubItems[0].Text))
+                        {
+                            f.ShowDialog();
+                        }
                     }
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "系统提示");
+                }
             }
         }
 

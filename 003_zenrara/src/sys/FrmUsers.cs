@@ -78,6 +78,7 @@ namespace zenrara.sys
                 Users model = usersComm.GetUsers(Convert.ToInt32(trUsers.SelectedNode.Name));
                 txt_Lname.Text = model.Lname;
                 lbl_Lpwd.Text = model.Lpwd;
+                txt_Lpwd.Text = "";
                 txt_Lno.Text = model.Lno;
                 cbo_qx.SelectedValue = model.Lrose;
                 cb_LEnabled.Checked = model.LStatus;
@@ -102,6 +103,7 @@ namespace zenrara.sys
             txt_Lname.Text = "";
             txt_Lno.Text = "";
             txt_Lpwd.Text = "";
+            lbl_Lpwd.Text = "";
             lbl_Luid.Text = "0";
             txt_LRemark.Text = "";
             cbo_qx.SelectedIndex = 1;

@@ -155,8 +155,8 @@ namespace zenrara.sys
         private void FrmsysConfig_Load(object sender, EventArgs e)
         {
             MConfig info;
-            // Any exception is dropped without a message, leaving whatever was filled before it,
-            // possibly a partial device list.
+            // Any exception is shown, and the device list, possibly partial, can no longer be
+            // saved over the stored one.
             try
             {
                 // Selecting index 0 before anything else keeps SelectedItem non-null for
@@ -184,8 +184,10 @@ namespace zenrara.sys
                     this.listView1.Items.Add(new ListViewItem(new string[] { iPInfo[i].Lip, iPInfo[i].Lport, iPInfo[i].Ltype.ToString(), AppConfig.GetEIpStatus("", iPInfo[i].Ltypes), iPInfo[i].Lxlh, iPInfo[i].Lwz }));
                 }
             }
-            catch
+            catch (Exception exception)
             {
+                this.buttonX3.Enabled = false;
+                MessageBox.Show(exception.Message, "系统提示");
             }
         }
 

@@ -200,18 +200,22 @@ namespace zenrara.DAL
         }
 
         /// <summary>
-        /// 事务执行，任一语句失败则全部回滚
+        /// 事务执行，任一语句失败则全部回滚；给出 paras 时第 k 条语句的 @p0、@p1 ... 取 paras[k] 的值
         /// </summary>
-        public int SetExecuteSqlTransaction(List<string> sqls)
+        public int SetExecuteSqlTransaction(List<string> sqls, List<object[]> paras = null)
         {
             int rows = 0;
             using (MySqlConnection con = Open())
             using (MySqlTransaction tran = con.BeginTransaction())
             {
-                foreach (string sql in sqls)
+                for (int k = 0; k < sqls.Count; k++)
                 {
-                    using (MySqlCommand cmd = new MySqlCommand(sql, con, tran))
+                    using (MySqlCommand cmd = new MySqlCommand(sqls[k], con, tran))
                     {
+                        for (int i = 0; paras != null && i < paras[k].Length; i++)
+                        {
+                            cmd.Parameters.AddWithValue("@p" + i, paras[k][i]);
+                        }
                         rows += cmd.ExecuteNonQuery();
                     }
                 }
