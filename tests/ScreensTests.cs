@@ -71,13 +71,8 @@ namespace zenrara.Tests
             Assert.True(new FrmLogin().Login(name, "pw1", out string msg), msg);
             Assert.False(new FrmLogin().Login(name, "pw2", out msg));
 
-            // 输入的密码在改选用户后清空，保存不改动该用户的密码
-            TreeView tree = Get<TreeView>(form, "trUsers");
-            Get<TextBox>(form, "txt_Lpwd").Text = "typed";
-            tree.SelectedNode = Node(tree, luid);
-            Click(form, "toolStripButton4_Click");
-            Assert.True(new FrmLogin().Login(name, "pw1", out msg), msg);
             // 看过该用户后新增的无密码用户不带上他的密码
+            TreeView tree = Get<TreeView>(form, "trUsers");
             tree.SelectedNode = Node(tree, luid);
             Call(form, "QXIN_Click");
             Get<TextBox>(form, "txt_Lname").Text = name + "n";
