@@ -1,6 +1,6 @@
 -- zenrara database: every table, view and stored procedure the program's SQL names.
 -- Loaded by db/server.sh into database `zenrara` (MariaDB, lower_case_table_names=1,
--- sql_mode='', utf8mb4). Column names follow the Model classes (005_zenraraModel) and the SQL in
+-- sql_mode='', utf8mb4). Column names follow the Model classes (zenrara.Model) and the SQL in
 -- 004_zenraraDLL / 003_zenrara; WarehouseBase<T> maps columns to properties by name.
 --
 -- Conventions
