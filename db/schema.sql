@@ -1,7 +1,7 @@
 -- zenrara database: every table, view and stored procedure the program's SQL names.
 -- Loaded by db/server.sh into database `zenrara` (MariaDB, lower_case_table_names=1,
 -- sql_mode='', utf8mb4). Column names follow the Model classes (zenrara.Model) and the SQL in
--- 004_zenraraDLL / 003_zenrara; WarehouseBase<T> maps columns to properties by name.
+-- zenrara.DLL / zenrara; WarehouseBase<T> maps columns to properties by name.
 --
 -- Conventions
 --  * Dates that the models hold as strings are varchar(30): the code writes '' into some of

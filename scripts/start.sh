@@ -3,7 +3,7 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 bash db/server.sh start
-exe=003_zenrara/bin/Debug/net48/zenrara.exe
+exe=zenrara/bin/Debug/net48/zenrara.exe
 [ -f "$exe" ] || dotnet build zenrara.slnx -nologo -v q
 if [ -z "${DISPLAY:-}" ]; then
   export DISPLAY=:99
