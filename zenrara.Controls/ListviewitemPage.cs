@@ -142,7 +142,7 @@ namespace zenrara.Controls
             for (int i = 0; i < dataTable.Rows.Count; i++)
             {
 
-                var item = new ListViewItem();
+                ListViewItem item;
 
 
                 // A row whose column 1 repeats the previous row's blanks the first four cells, so
@@ -207,9 +207,8 @@ namespace zenrara.Controls
 
             for (int i = 0; i < dataTable.Columns.Count; i++)
             {
-                var Text = dataTable.Columns[i].ColumnName.ToString();
 
-                this.lvdata.Columns.Add("name" + i, Text);
+                this.lvdata.Columns.Add("name" + i, dataTable.Columns[i].ColumnName);
             }
 
 
