@@ -40,12 +40,12 @@ namespace zenrara.Controls
 
 
 
-        public void SetTag(string Tag)
+        public void SetTag(string tag)
         {
 
 
             // Sets the inner button's Tag, not this control's.
-            this.buttonX1.Tag = Tag;
+            this.buttonX1.Tag = tag;
         }
 
 
