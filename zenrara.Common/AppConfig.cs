@@ -45,8 +45,7 @@ namespace zenrara.Common
         /// <returns></returns>
         public static string GetSymbol(string Symbol)
         {
-            string str = Symbol.Replace("'", "’");
-            return str;
+            return Symbol.Replace("'", "’");
         }
         /// <summary>
         /// 写卡状态
