@@ -22,8 +22,7 @@ namespace zenrara.Common
         /// <returns></returns>
         public static List<T> JsonToModel<T>(string JsonStr)
         {
-            List<T> cs = JsonConvert.DeserializeObject<List<T>>(JsonStr);
-            return cs;
+            return JsonConvert.DeserializeObject<List<T>>(JsonStr);
         }
 
     }
