@@ -10,9 +10,9 @@ namespace zenrara.Common
         /// <summary>
         /// 对象转化成JSON字符串
         /// </summary>
-        public static string ToJson(object JsonStr)
+        public static string ToJson(object value)
         {
-            return JsonConvert.SerializeObject(JsonStr);
+            return JsonConvert.SerializeObject(value);
         }
         /// <summary>
         /// 字符串转Model对象，注：传入的字符串类型一定要是：List类型
