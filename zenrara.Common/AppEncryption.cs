@@ -159,10 +159,7 @@ namespace zenrara.Common
                 int a = Convert.ToInt32(words[i]);
                 cs[i] = Convert.ToChar(a);
             }
-            string str = new string(cs);
-
-
-            return str;
+            return new string(cs);
         }
         private static byte[] HexStringToBinary(string hexstring)
         {
