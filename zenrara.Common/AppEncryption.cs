@@ -108,9 +108,9 @@ namespace zenrara.Common
 
 
         //将字符串转换为十六进制字符串
-        public static string HexStringToString(string hs)
+        public static string StringToHexString(string str)
         {
-            byte[] b = System.Text.Encoding.Default.GetBytes(hs);
+            byte[] b = System.Text.Encoding.Default.GetBytes(str);
             string strdata = string.Empty;
             for (int i = 0; i < b.Length; i++)
             {
