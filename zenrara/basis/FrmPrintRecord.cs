@@ -63,29 +63,29 @@ namespace zenrara.basis
         {
             // Old rows are cleared first so the total shows only this query's rows.
             lvdata.Items.Clear();
-            string @where = "";
+            string where = "";
             if (txt_Lepc.Text.Trim() != "")
-                @where = @where + " and Lepc like '%" + txt_Lepc.Text.Trim().Replace("\\", "\\\\").Replace("'", "''") + "%'";
+                where = where + " and Lepc like '%" + txt_Lepc.Text.Trim().Replace("\\", "\\\\").Replace("'", "''") + "%'";
             if (txt_cbo.Text.Trim() != "")
-                @where += string.Format(" and {0} like '%{1}%'", cbo_zd.SelectedValue.ToString(), txt_cbo.Text.Trim().Replace("\\", "\\\\").Replace("'", "''"));
+                where += string.Format(" and {0} like '%{1}%'", cbo_zd.SelectedValue.ToString(), txt_cbo.Text.Trim().Replace("\\", "\\\\").Replace("'", "''"));
             // Only one option applies, and rb_7 is checked by default. For custom, the range is
             // added only when both dates have text; otherwise no date filter applies.
             if (rb_7.Checked)
-                @where += " and date_sub(curdate(), INTERVAL 7 DAY) <= LDateTime";
+                where += " and date_sub(curdate(), INTERVAL 7 DAY) <= LDateTime";
             else
                 if (rb_15.Checked)
-                @where += " and date_sub(curdate(), INTERVAL 15 DAY) <= LDateTime";
+                where += " and date_sub(curdate(), INTERVAL 15 DAY) <= LDateTime";
             else
                     if (rb_by.Checked)
-                @where += " and date_format(LDateTime, '%Y%m') = date_format(curdate() , '%Y%m')";
+                where += " and date_format(LDateTime, '%Y%m') = date_format(curdate() , '%Y%m')";
             else
                         if (rb_zdy.Checked)
                 if (txt_date1.Text.Trim() != "" && txt_date2.Text.Trim() != "")
-                    @where += string.Format(" and (date(LDateTime) >= '{0}' and date(LDateTime) <= '{1}')", txt_date1.Text, txt_date2.Text);
+                    where += string.Format(" and (date(LDateTime) >= '{0}' and date(LDateTime) <= '{1}')", txt_date1.Text, txt_date2.Text);
             //GetSel 查询并在表格中显示
             Action<string> action = new Action<string>(GetSel);
             // Invoke runs GetSel on this thread before the count below is read.
-            action.Invoke(@where);
+            action.Invoke(where);
             //得到表格行数
             lbl_zsum.Text = "总记录：" + lvdata.Items.Count.ToString();
         }
@@ -130,20 +130,19 @@ namespace zenrara.basis
         {
             //获取查询字段
             CorrespondenceTableComm correspondenceTableComm = new CorrespondenceTableComm();
-            List<MCorrespondenceTable> corList = new List<MCorrespondenceTable>();
-            corList= correspondenceTableComm.GetInfo(true);
+            List<MCorrespondenceTable> corList = correspondenceTableComm.GetInfo(true);
             //绑定查询字段
             this.cbo_zd.DataSource = corList;
             this.cbo_zd.ValueMember = "Lval";
             this.cbo_zd.DisplayMember = "LclsName";
 
             //获取打印字段集合并添加到列表列
-            List<string> list = this.dLLRFIDPrint.GetPrintCloums();
+            List<string> columns = this.dLLRFIDPrint.GetPrintCloums();
             // Columns are added in the order GetPrintCloums returns, and WiteTxt reads subitems by
             // that position.
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < columns.Count; i++)
             {
-                this.lvdata.Columns.Add(list[i]);
+                this.lvdata.Columns.Add(columns[i]);
                 this.lvdata.Columns[i].Width = 80;
             }
 
@@ -192,7 +191,7 @@ namespace zenrara.basis
             using (Process process = new Process())
             {
                 //标签模板文件路径及打印参数
-                string text = "\"" + AppConfig.AppPath + "\\LabelSoft\\" + Tem + ".lsf\" /p";
+                string arguments = "\"" + AppConfig.AppPath + "\\LabelSoft\\" + Tem + ".lsf\" /p";
                 process.StartInfo.FileName = AppConfig.AppPath + "\\LabelSoft\\LabelSoft.exe";
                 //不使用系统外壳程序启动
                 process.StartInfo.UseShellExecute = false;
@@ -203,7 +202,7 @@ namespace zenrara.basis
                 //不显示程序窗口
                 process.StartInfo.CreateNoWindow = true;
                 //运行模板文件
-                process.StartInfo.Arguments = text;
+                process.StartInfo.Arguments = arguments;
                 process.Start();
             }
         }
@@ -214,57 +213,57 @@ namespace zenrara.basis
         /// <returns></returns>
         private List<string> WiteTxt()
         {
-            List<string> list = new List<string>();
-            List<string> list2 = new List<string>();
+            List<string> sqls = new List<string>();
+            List<string> lines = new List<string>();
             List<MCloums> cXCloums = dLLRFIDPrint.GetCXCloums();
             // Every data row puts the EPC first and the same fixed value under code, matching this
             // header.
-            string text = "EPC,code,";
+            string header = "EPC,code,";
             for (int i = 0; i < cXCloums.Count; i++)
             {
-                text = text + cXCloums[i].Clval + ",";
+                header = header + cXCloums[i].Clval + ",";
             }
             // Drops the trailing comma. With columns A and B the header is "EPC,code,A,B"; with
             // none it is "EPC,code".
-            text = text.Substring(0, text.Length - 1);
-            list2.Add(text);
+            header = header.Substring(0, header.Length - 1);
+            lines.Add(header);
             //构建打印数据与更新语句
             for (int j = 0; j < lvdata.CheckedItems.Count; j++)
             {
                 //获取选中行的EPC数据
-                string text2 = this.lvdata.CheckedItems[j].SubItems[1].Text;
+                string epc = this.lvdata.CheckedItems[j].SubItems[1].Text;
                 //构建打印数据
-                string text3 = text2 + ",05102015,";
+                string line = epc + ",05102015,";
                 for (int k = 0; k < cXCloums.Count; k++)
                 {
                     // Subitem k+2 is read for column k of GetCXCloums, so the list view columns
                     // from index 2 on must follow that order. Subitem 1 is the EPC.
-                    text3 += string.Format("{0},", this.lvdata.CheckedItems[j].SubItems[k + 2].Text);
+                    line += string.Format("{0},", this.lvdata.CheckedItems[j].SubItems[k + 2].Text);
                 }
-                text3 = text3.Substring(0, text3.Length - 1);
-                list2.Add(text3);
+                line = line.Substring(0, line.Length - 1);
+                lines.Add(line);
                 //更新打印数量
-                string item = string.Format("update lt_PrintRecord set LBqty = LBqty+1,LBdate=now() where Lepc = '{0}'", text2.Replace("\\", "\\\\").Replace("'", "''"));
-                list.Add(item);
+                string item = string.Format("update lt_PrintRecord set LBqty = LBqty+1,LBdate=now() where Lepc = '{0}'", epc.Replace("\\", "\\\\").Replace("'", "''"));
+                sqls.Add(item);
             }
             //构建打印文件路径
-            string text4 = AppConfig.AppPath + "\\LabelSoft\\LabelSoft_Com.dll";
+            string path = AppConfig.AppPath + "\\LabelSoft\\LabelSoft_Com.dll";
             // File.Create truncates any existing file, so each reprint file holds only the header
             // and the rows checked now.
-            using (FileStream fileStream = File.Create(text4))
+            using (FileStream fileStream = File.Create(path))
             {
                 // On .NET Framework, Encoding.Default is the system ANSI code page, so non-ASCII
                 // field text is written in that code page.
                 StreamWriter streamWriter = new StreamWriter(fileStream, Encoding.Default);
-                for (int l = 0; l < list2.Count; l++)
+                for (int l = 0; l < lines.Count; l++)
                 {
-                    streamWriter.WriteLine(list2[l]);
+                    streamWriter.WriteLine(lines[l]);
                 }
                 streamWriter.Close();
                 streamWriter.Dispose();
             }
             //返回Sql
-            return list;
+            return sqls;
         }
         /// <summary>
         /// 清理资源
