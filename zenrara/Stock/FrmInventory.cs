@@ -101,21 +101,21 @@ namespace zenrara.Stock
         private void Sel()
         {
             // Every clause starts with " and ", and an empty string means no filter.
-            string str = "";
+            string where = "";
             if (txt_Lno.Text.Trim() != "")
-                str += " and Lno like '%" + txt_Lno.Text.Trim().Replace("'", "''") + "%'";
+                where += " and Lno like '%" + txt_Lno.Text.Trim().Replace("'", "''") + "%'";
 
             if (cbo_Ltype.Text.Trim() != "")
-                str += " and Ltype = '" + cbo_Ltype.Text.Trim().Replace("'", "''") + "'";
+                where += " and Ltype = '" + cbo_Ltype.Text.Trim().Replace("'", "''") + "'";
 
             // Each date box with text bounds the range on its side. Both ends are inclusive.
             if (txt_date1.Text.Trim() != "")
-                str += string.Format(" and LPdate >= '{0}'", txt_date1.Text.Replace("'", "''"));
+                where += string.Format(" and LPdate >= '{0}'", txt_date1.Text.Replace("'", "''"));
             if (txt_date2.Text.Trim() != "")
-                str += string.Format(" and LPdate <= '{0}'", txt_date2.Text.Replace("'", "''"));
+                where += string.Format(" and LPdate <= '{0}'", txt_date2.Text.Replace("'", "''"));
 
             // GetInfo takes the paging control and the result replaces the field.
-            listviewitemPage1 = dLLInventory.GetInfo(str, listviewitemPage1, listviewitemPageUpdate);
+            listviewitemPage1 = dLLInventory.GetInfo(where, listviewitemPage1, listviewitemPageUpdate);
         }
 
 

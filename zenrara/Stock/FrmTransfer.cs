@@ -58,15 +58,14 @@ namespace zenrara.Stock
 		{
 			// Every clause starts with " and ", so the clauses can be chained in any order, and
 			// the string stays empty when no filter box is filled.
-			string text = "";
+			string where = "";
 			if (this.txt_epc.Text.Trim() != "")
 			{
-				string text2 = text;
 				// Each single quote is doubled so the typed text stays inside the quoted like
 				// literal: O'Neil becomes O''Neil.
-				text = string.Concat(new string[]
+				where = string.Concat(new string[]
 				{
-					text2,
+					where,
 					" and Lepc like '%",
 					this.txt_epc.Text.Trim().Replace("'", "''"),
 					"%'"
@@ -76,21 +75,21 @@ namespace zenrara.Stock
 			{
 				// SelectedValue is the Lval of the chosen field, set as ValueMember on load, and
 				// it goes in as the column name.
-				text += string.Format(" and {0} like '%{1}%'", this.cbo_zdy.SelectedValue, this.txt_zdy.Text.Trim().Replace("'", "''"));
+				where += string.Format(" and {0} like '%{1}%'", this.cbo_zdy.SelectedValue, this.txt_zdy.Text.Trim().Replace("'", "''"));
 			}
 			// Each filled date box bounds the range on its side. The time bounds stretch the range
 			// to whole days, from 00:00:00 on the first day to 23:59:59 on the last.
 			if (this.txt_date1.Text.Trim() != "")
 			{
-				text += string.Format(" and LdateTime >= '{0} 00:00:00'", this.txt_date1.Text);
+				where += string.Format(" and LdateTime >= '{0} 00:00:00'", this.txt_date1.Text);
 			}
 			if (this.txt_date2.Text.Trim() != "")
 			{
-				text += string.Format(" and LdateTime <= '{0} 23:59:59'", this.txt_date2.Text);
+				where += string.Format(" and LdateTime <= '{0} 23:59:59'", this.txt_date2.Text);
 			}
 			// The control that GetInfo returns replaces the field, and export reads from that
 			// field.
-			this.listviewitemPage1 = this.dLLTransfer.GetInfo(text, this.listviewitemPage1, this.listviewitemPageUpdate);
+			this.listviewitemPage1 = this.dLLTransfer.GetInfo(where, this.listviewitemPage1, this.listviewitemPageUpdate);
 		}
 		private void toolStripButton1_Click(object sender, EventArgs e)
 		{
