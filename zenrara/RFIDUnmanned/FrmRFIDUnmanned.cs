@@ -14,7 +14,7 @@ namespace zenrara.RFIDUnmanned
 {
     public partial class FrmRFIDUnmanned : Office2007Form
     {
-        private RFIDCallBack elegateRFIDCallBack;
+        private RFIDCallBack rfidCallBack;
         private List<DLLRFIDHelper> dLLRFIDHelpers = new List<DLLRFIDHelper>();
         private List<byte> fComAdrs = new List<byte>();
         private List<MEPCCache> Epcs_Cache = new List<MEPCCache>();
@@ -36,7 +36,7 @@ namespace zenrara.RFIDUnmanned
             InitializeComponent();
             // Kept in a field so the delegate stays reachable for as long as the readers may call
             // it back.
-            elegateRFIDCallBack = new RFIDCallBack(GetUid);
+            rfidCallBack = new RFIDCallBack(GetUid);
         }
         private DateTime DateTimeNew = new DateTime();
         private bool IsBJ = true;
@@ -44,33 +44,33 @@ namespace zenrara.RFIDUnmanned
         private DLLNoticeUnmanned dLLNoticeUnmanned = new DLLNoticeUnmanned();
         public void GetUid(IntPtr p, int nEvt)
         {
-            RFIDTag RFIDTag = Marshal.PtrToStructure<RFIDTag>(p);
+            RFIDTag tag = Marshal.PtrToStructure<RFIDTag>(p);
             foreach (MReaderInfo read in mReaderInfos)
             {
                 // Only events whose handle matches a reader opened in LoadRfidReader are handled;
                 // others are ignored.
-                if (read.Handle == RFIDTag.Handles)
+                if (read.Handle == tag.Handles)
                 {
                     if (Isphoto)
                     {
                         Isphoto = false;
                     }
                     DateTimeNew = DateTime.Now;
-                    string lepc = RFIDTag.UID;
+                    string lepc = tag.UID;
                     // A tag already in Epcs_Cache is skipped, so repeated reads of one tag book it
                     // once until the cache is cleared. Readers call back on their own threads, so
                     // the cache is used under its lock.
                     lock (Epcs_Cache)
                     {
-                        MEPCCache EPCS = Epcs_Cache.Find(x => x.EPC == lepc);
-                        if (EPCS == null)
+                        MEPCCache cached = Epcs_Cache.Find(x => x.EPC == lepc);
+                        if (cached == null)
                         {
-                            EPCS = new MEPCCache()
+                            cached = new MEPCCache()
                             {
                                 EPC = lepc,
                                 Lxlh = read.Lxlh
                             };
-                            Epcs_Cache.Add(EPCS);
+                            Epcs_Cache.Add(cached);
                             // DataProcessing blocks on Invoke until the UI thread runs it, so it is
                             // started on a task to keep this callback from waiting on the UI.
                             Task.Run(() =>
@@ -221,7 +221,7 @@ namespace zenrara.RFIDUnmanned
                         if (dLLRFIDHelper.OpenByTcp(Convert.ToInt32(mReaders[i].Lport), mReaders[i].Lip, ref FComAdr) != 0)
                             throw new InvalidOperationException("读写器打开失败");
                         fComAdrs.Add(FComAdr);
-                        dLLRFIDHelper.Init_CallBack(elegateRFIDCallBack, true);
+                        dLLRFIDHelper.Init_CallBack(rfidCallBack, true);
                         dLLRFIDHelpers.Add(dLLRFIDHelper);
                         MReaderInfo mReaderInfo = new MReaderInfo();
                         mReaderInfo.Handle = dLLRFIDHelper.FrmHandle;
@@ -340,8 +340,8 @@ namespace zenrara.RFIDUnmanned
         /// </summary>
         private void time_c_Tick(object sender, EventArgs e)
         {
-            DateTime n = DateTime.Now;
-            TimeSpan tm = n - DateTimeNew;
+            DateTime now = DateTime.Now;
+            TimeSpan tm = now - DateTimeNew;
             if (tm.Seconds > 2)
             {
                 if (Epcs_Cache.Count > 0)

@@ -22,7 +22,7 @@ namespace zenrara.Stock
         /// <summary>
         /// RFID硬件回调方法
         /// </summary>
-        private RFIDCallBack elegateRFIDCallBack;
+        private RFIDCallBack rfidCallBack;
 
         List<MEPCCache> Epcs_Cache = new List<MEPCCache>();
         private List<MReaderInfo> mReaderInfos = new List<MReaderInfo>();
@@ -31,7 +31,7 @@ namespace zenrara.Stock
             InitializeComponent();
             // Keeping the callback delegate in a field ties its lifetime to the form, so it stays
             // referenced as long as the readers hold it.
-            elegateRFIDCallBack = new RFIDCallBack(GetUid);
+            rfidCallBack = new RFIDCallBack(GetUid);
             // Antenna codes 0x80 to 0x8b, twelve in all. ReadTID indexes this list by antenna
             // count, so a reader whose ReadType is above 12 throws ArgumentOutOfRangeException.
             InAnt.Add(0x80);
@@ -56,23 +56,23 @@ namespace zenrara.Stock
         {
             // Runs on the reader library's thread. A tag whose handle matches no known reader is
             // ignored.
-            RFIDTag structure = (RFIDTag)Marshal.PtrToStructure(p, typeof(RFIDTag));
+            RFIDTag tag = (RFIDTag)Marshal.PtrToStructure(p, typeof(RFIDTag));
             foreach (var item in this.mReaderInfos)
             {
-                if (item.Handle == structure.Handles)
+                if (item.Handle == tag.Handles)
                 {
                     // Every read from a known reader stamps this time, repeats included. time_c
                     // empties the cache only after more than 2 seconds without any read, so a tag
                     // left in the field is not checked again.
                     DateTimeNew = DateTime.Now;
-                    string lepc = structure.UID;
+                    string lepc = tag.UID;
                     // Each EPC is handled once per cache lifetime, tagged with the serial of the
                     // reader that saw it first. Readers call back on their own threads, so the
                     // cache is used under its lock.
                     lock (this.Epcs_Cache)
                     {
-                        var vv = this.Epcs_Cache.Find(x => x.EPC == lepc);
-                        if (vv == null)
+                        var cached = this.Epcs_Cache.Find(x => x.EPC == lepc);
+                        if (cached == null)
                         {
                             var mEPC = new MEPCCache
                             {
@@ -137,14 +137,14 @@ namespace zenrara.Stock
 
             System.Threading.Tasks.Task task = new Task(LoadRfidReader);
             task.Start();
-            List<string> HZciolums = dLLNoticeUnmanned.GetHZCloums();
-            List<string> PDCLoumns = dLLNoticeUnmanned.GetPDCloums();
+            List<string> hzColumns = dLLNoticeUnmanned.GetHZCloums();
+            List<string> pdColumns = dLLNoticeUnmanned.GetPDCloums();
             // The loop count comes from the summary columns, so the detail column list must have
             // at least as many entries or indexing throws.
-            for (int i = 0; i < HZciolums.Count; i++)
+            for (int i = 0; i < hzColumns.Count; i++)
             {
-                lv_HZdata.Columns.Add(HZciolums[i]);
-                lv_PDdata.Columns.Add(PDCLoumns[i]);
+                lv_HZdata.Columns.Add(hzColumns[i]);
+                lv_PDdata.Columns.Add(pdColumns[i]);
                 lv_HZdata.Columns[i].Width = 100;
                 lv_PDdata.Columns[i].Width = 100;
             }
@@ -159,9 +159,9 @@ namespace zenrara.Stock
             Point pt = this.gb_r.Location;
             this.gb_c.Location = new Point(WIDTH, pt.Y);
             this.gb_c.Width = WIDTH;
-            int Height = this.Height - this.gb_dxq.Height - 118;
-            this.gb_r.Height = Height;
-            this.gb_c.Height = Height;
+            int height = this.Height - this.gb_dxq.Height - 118;
+            this.gb_r.Height = height;
+            this.gb_c.Height = height;
         }
 
         /// <summary>
@@ -182,7 +182,7 @@ namespace zenrara.Stock
                     dLLRFIDHelper.ReadType = mReaders[i].Ltype;
                     dLLRFIDHelper.OpenByTcp(Convert.ToInt32(mReaders[i].Lport), mReaders[i].Lip, ref fComAdr);
                     fComAdrs.Add(fComAdr);
-                    dLLRFIDHelper.Init_CallBack(elegateRFIDCallBack, true);
+                    dLLRFIDHelper.Init_CallBack(rfidCallBack, true);
                     dLLRFIDHelpers.Add(dLLRFIDHelper);
                     var mReaderInfo = new MReaderInfo();
                     mReaderInfo.Handle = dLLRFIDHelper.FrmHandle;
@@ -199,7 +199,7 @@ namespace zenrara.Stock
                     {
                         this.lv_ReadInfo.Items.Add(new ListViewItem(new string[] {
                         mReaders[i].Lip,
-                        Common.AppConfig.GetEIpStatus("", (int)mReaders[i].Ltypes),
+                        Common.AppConfig.GetEIpStatus("", mReaders[i].Ltypes),
                         mReaders[i].Lxlh,
                         mReaders[i].Lwz
                         }));
