@@ -60,10 +60,10 @@ namespace zenrara.sys
                         LRemark = this.txt_LRemark.Text,
                         Luid = Convert.ToInt32(this.lbl_Luid.Text)
                     };
-                    int num = this.classificationComm.GetDelte(model);
+                    int deleted = this.classificationComm.GetDelte(model);
                     // The tree node is removed only when the delete reports affected rows.
                     // TreeNode.Remove also takes the node's children, matching the warning text.
-                    if (num > 0)
+                    if (deleted > 0)
                     {
                         this.tv_AssetsType.SelectedNode.Remove();
                     }
@@ -101,7 +101,7 @@ namespace zenrara.sys
         private void FrmClassification_Load(object sender, EventArgs e)
         {
             // Rights are applied before the tree loads. Save checks these Enabled flags.
-            AppCommon.GetQXKZ(this.toolStrip1, 0x36);
+            AppCommon.GetQXKZ(this.toolStrip1, 54);
             this.ThisLoad();
         }
 
@@ -111,7 +111,6 @@ namespace zenrara.sys
         /// </summary>
         private void FillTv(string PropID)
         {
-            string str = "";
             try
             {
                 this.txt_Lcuid.Text = "0";
@@ -131,13 +130,13 @@ namespace zenrara.sys
                 if (!string.IsNullOrEmpty(PropID))
                 {
                     // If several records come back, the last one fills the fields.
-                    foreach (MClassification classification2 in this.classificationComm.GetClassificationss(Convert.ToInt32(PropID)))
+                    foreach (MClassification classification in this.classificationComm.GetClassificationss(Convert.ToInt32(PropID)))
                     {
-                        this.txt_Lcuid.Text = classification2.Lcuid.ToString();
-                        this.txt_Lname.Text = classification2.Lname;
-                        this.txt_LRemark.Text = classification2.LRemark;
-                        this.cb_Fstatus.Checked = classification2.LEnabled;
-                        this.lbl_Luid.Text = classification2.Luid.ToString();
+                        this.txt_Lcuid.Text = classification.Lcuid.ToString();
+                        this.txt_Lname.Text = classification.Lname;
+                        this.txt_LRemark.Text = classification.LRemark;
+                        this.cb_Fstatus.Checked = classification.LEnabled;
+                        this.lbl_Luid.Text = classification.Luid.ToString();
                     }
                 }
             }
