@@ -63,8 +63,7 @@ namespace zenrara.sys
             tn.Text = "用户列表";
             for (var j = 0; j < models.Count; j++)
             {
-                Users model = new Users();
-                model = models[j];
+                Users model = models[j];
                 tn.Nodes.Add(model.Luid.ToString(), model.Lname);
             }
             trUsers.Nodes.Add(tn);
@@ -119,7 +118,7 @@ namespace zenrara.sys
                 return;
             }
             string flowtime = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            bool bl = Convert.ToInt32(lbl_Luid.Text) == 0 ? true : false;
+            bool isNew = Convert.ToInt32(lbl_Luid.Text) == 0;
             Users model = new Users()
             {
                 Luid = Convert.ToInt32(lbl_Luid.Text),
@@ -130,9 +129,9 @@ namespace zenrara.sys
                 LRemark = txt_LRemark.Text,
                 LDLdate = null,
                 Lip = null,                
-                LNewUser = bl == true ? AppConfig.UserName : null,
+                LNewUser = isNew ? AppConfig.UserName : null,
                 LUpdateUser = AppConfig.UserName,
-                LNewDate = bl == true ? flowtime : null,
+                LNewDate = isNew ? flowtime : null,
                 LUpdateDate = flowtime,
                 Lpwd = txt_Lpwd.Text.Trim() != "" ? AppEncryption.GetMD5Hash(txt_Lpwd.Text.Trim()) : lbl_Lpwd.Text
             };
