@@ -26,10 +26,10 @@ namespace zenrara.PubFrom
         private void FrmCStock_Load(object sender, EventArgs e)
         {
             //加载ListView列
-            List<string> cKloums = this.dLLInitial.GetCKloums();
-            for (int i = 0; i < cKloums.Count; i++)
+            List<string> columns = this.dLLInitial.GetCKloums();
+            for (int i = 0; i < columns.Count; i++)
             {
-                this.lvdata.Columns.Add(cKloums[i]);
+                this.lvdata.Columns.Add(columns[i]);
             }
             if (this.GetMStocks.Count > 0)
             {

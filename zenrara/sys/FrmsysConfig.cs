@@ -178,10 +178,10 @@ namespace zenrara.sys
                     this.txt_LPhone.Text = info.LPhone;
                     this.txt_Laddres.Text = info.Laddres;
                 }
-                List<MReaders> iPInfo = this.dLLSysConfig.GetIPInfo();
-                for (int i = 0; i < iPInfo.Count; i++)
+                List<MReaders> readers = this.dLLSysConfig.GetIPInfo();
+                for (int i = 0; i < readers.Count; i++)
                 {
-                    this.listView1.Items.Add(new ListViewItem(new string[] { iPInfo[i].Lip, iPInfo[i].Lport, iPInfo[i].Ltype.ToString(), AppConfig.GetEIpStatus("", iPInfo[i].Ltypes), iPInfo[i].Lxlh, iPInfo[i].Lwz }));
+                    this.listView1.Items.Add(new ListViewItem(new string[] { readers[i].Lip, readers[i].Lport, readers[i].Ltype.ToString(), AppConfig.GetEIpStatus("", readers[i].Ltypes), readers[i].Lxlh, readers[i].Lwz }));
                 }
             }
             catch (Exception exception)
