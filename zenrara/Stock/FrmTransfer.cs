@@ -63,13 +63,7 @@ namespace zenrara.Stock
 			{
 				// Each single quote is doubled so the typed text stays inside the quoted like
 				// literal: O'Neil becomes O''Neil.
-				where = string.Concat(new string[]
-				{
-					where,
-					" and Lepc like '%",
-					this.txt_epc.Text.Trim().Replace("'", "''"),
-					"%'"
-				});
+				where += " and Lepc like '%" + this.txt_epc.Text.Trim().Replace("'", "''") + "%'";
 			}
 			if (this.txt_zdy.Text.Trim() != "")
 			{
