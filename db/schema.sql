@@ -55,7 +55,7 @@ CREATE TABLE lt_User_Character_Names (
   Lnames varchar(50) DEFAULT NULL
 ) ENGINE=InnoDB;
 
--- Rights of a role per name (Roses). Column ORDER matters: CharacterCls.GetSave inserts
+-- Rights of a role per name (CharacterRights). Column ORDER matters: CharacterCls.GetSave inserts
 -- "values (Lcuid, LnameUid, Lqx_in, Lqx_up, Lqx_de, Lqx_cx, Lqx_sh, Lqx_fsh)" without a list.
 -- The key keeps a role's rows in LnameUid order, the order the rights grid lists the names in.
 CREATE TABLE lt_User_Character_Sub (

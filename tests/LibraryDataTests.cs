@@ -254,9 +254,9 @@ namespace zenrara.Tests
             CharacterCls cc = new CharacterCls();
             string name = U("角色");
             List<CharacterNames> names = new WarehouseBase<CharacterNames>("lt_User_Character_Names").FindList("select Luid,Lnames from lt_User_Character_Names");
-            // 权限表格每行一个权限名，Roses.Lcuid 带的是该行的权限名 Luid
-            List<Roses> roses = names.Select(n => new Roses { Lcuid = n.Luid, Lqx_cx = true, Lqx_in = n.Luid == names[0].Luid }).ToList();
-            Assert.Equal(1, cc.GetSave(name, "说明", true, 0, roses));
+            // 权限表格每行一个权限名，CharacterRights.Lcuid 带的是该行的权限名 Luid
+            List<CharacterRights> rights = names.Select(n => new CharacterRights { Lcuid = n.Luid, Lqx_cx = true, Lqx_in = n.Luid == names[0].Luid }).ToList();
+            Assert.Equal(1, cc.GetSave(name, "说明", true, 0, rights));
 
             TreeView tree = cc.GetCharacterS(new TreeView());
             TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(x => x.Text == name);
@@ -273,8 +273,8 @@ namespace zenrara.Tests
             cc.GetFillGX(id.ToString(), grid);
             Assert.Equal(new object[] { true, true, false }, new[] { grid.Rows[0].Cells[2].Value, grid.Rows[0].Cells[5].Value, grid.Rows[1].Cells[2].Value });
 
-            roses.ForEach(x => x.Lqx_cx = false);
-            Assert.Equal(1, cc.GetSave(name, "说明", false, id, roses));
+            rights.ForEach(x => x.Lqx_cx = false);
+            Assert.Equal(1, cc.GetSave(name, "说明", false, id, rights));
             Assert.False(cc.GetCharacterName(id).LEnabled);
             cc.GetFillGX(id.ToString(), grid);
             Assert.Equal(false, grid.Rows[0].Cells[5].Value);

@@ -108,44 +108,44 @@ namespace zenrara.DLL
         /// <param name="QXCSID"></param>
         public static void GetQXKZ(ToolStrip ts, int QXCSID)
         {
-            WarehouseBase<Roses> db = new WarehouseBase<Roses>("lt_User_Character_Sub");
+            WarehouseBase<CharacterRights> db = new WarehouseBase<CharacterRights>("lt_User_Character_Sub");
             string sql = string.Format(@"select u2.Lqx_in,u2.Lqx_up,u2.Lqx_de,u2.Lqx_cx,u2.Lqx_sh,u2.Lqx_fsh 
                                         from lt_Users u1
                                         left join lt_User_Character_Sub u2 on u1.Lrose = u2.Lcuid
                                         where u1.Luid = {0} and u2.LnameUid = {1}", AppConfig.UserID, QXCSID);
-            List<Roses> listRoses = db.FindList(sql);
-            if (listRoses.Count > 0)
+            List<CharacterRights> listRights = db.FindList(sql);
+            if (listRights.Count > 0)
                 for (int i = 0; i < ts.Items.Count; i++)
                 {
                     try
                     {
                         if (ts.Items[i].Name == "QXIN")
                         {
-                            ts.Items[i].Enabled = listRoses[0].Lqx_in;
+                            ts.Items[i].Enabled = listRights[0].Lqx_in;
                         }
                         else if (ts.Items[i].Name == "QXUP")
                         {
-                            ts.Items[i].Enabled = listRoses[0].Lqx_up;
+                            ts.Items[i].Enabled = listRights[0].Lqx_up;
                         }
                         else if (ts.Items[i].Name == "QXDE")
                         {
-                            ts.Items[i].Enabled = listRoses[0].Lqx_de;
+                            ts.Items[i].Enabled = listRights[0].Lqx_de;
                         }
                         else if (ts.Items[i].Name == "QXCX")
                         {
-                            ts.Items[i].Enabled = listRoses[0].Lqx_cx;
+                            ts.Items[i].Enabled = listRights[0].Lqx_cx;
                         }
                         else if (ts.Items[i].Name == "QXSH")
                         {
-                            ts.Items[i].Enabled = listRoses[0].Lqx_sh;
+                            ts.Items[i].Enabled = listRights[0].Lqx_sh;
                         }
                         else if (ts.Items[i].Name == "QXFSH")
                         {
-                            ts.Items[i].Enabled = listRoses[0].Lqx_fsh;
+                            ts.Items[i].Enabled = listRights[0].Lqx_fsh;
                         }
                         else if (ts.Items[i].Name == "QXBF")
                         {
-                            ts.Items[i].Enabled = listRoses[0].Lqx_fsh;
+                            ts.Items[i].Enabled = listRights[0].Lqx_fsh;
                         }
                     }
                     catch { }
@@ -158,7 +158,7 @@ namespace zenrara.DLL
         public static List<string> GetQXMenu()
         {
             List<string> names = new List<string>();
-            WarehouseBase<Roses> db = new WarehouseBase<Roses>("lt_User_Character_Sub");
+            WarehouseBase<CharacterRights> db = new WarehouseBase<CharacterRights>("lt_User_Character_Sub");
             string sql = string.Format(@"select Lnames from lt_pcGetQxMenu where Luid = {0} and Lqx_cx = 1", AppConfig.UserID);
             DataTable dt = db.GetDataTable(sql);
             foreach (DataRow dr in dt.Rows)

@@ -29,9 +29,9 @@ namespace zenrara.DLL
         /// <param name="des"></param>
         /// <param name="status"></param>
         /// <param name="uid"></param>
-        /// <param name="roses"></param>
+        /// <param name="rights"></param>
         /// <returns></returns>
-        public int GetSave(string name, string des, bool status, int uid, List<Roses> roses)
+        public int GetSave(string name, string des, bool status, int uid, List<CharacterRights> rights)
         {
             WarehouseBase<Characters> db = new WarehouseBase<Characters>("lt_User_Character");
 
@@ -57,10 +57,10 @@ namespace zenrara.DLL
                 Characters ces = db.GetEntity(fsql);
                 List<string> lstSql = new List<string>();
                 lstSql.Add("delete from lt_User_Character_Sub where Lcuid = " + ces.Luid);
-                for (int i = 0; i < roses.Count; i++)
+                for (int i = 0; i < rights.Count; i++)
                 {
                     string sql = string.Format("insert into lt_User_Character_Sub values ({0},'{1}',{2},{3},{4},{5},{6},{7})",
-                        ces.Luid, roses[i].Lcuid, roses[i].Lqx_in, roses[i].Lqx_up, roses[i].Lqx_de, roses[i].Lqx_cx, roses[i].Lqx_sh, roses[i].Lqx_fsh);
+                        ces.Luid, rights[i].Lcuid, rights[i].Lqx_in, rights[i].Lqx_up, rights[i].Lqx_de, rights[i].Lqx_cx, rights[i].Lqx_sh, rights[i].Lqx_fsh);
                     lstSql.Add(sql);
                 }
                 db.SetExecuteSqlTransaction(lstSql);

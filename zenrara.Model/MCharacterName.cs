@@ -1,7 +1,7 @@
 namespace zenrara.Model
 {
     /// <summary>
-    /// Name plus six bool flags, each false until set. Roses holds the same six flags.
+    /// Name plus six bool flags, each false until set. CharacterRights holds the same six flags.
     /// </summary>
     public class MCharacterName
     {

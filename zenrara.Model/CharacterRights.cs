@@ -3,7 +3,7 @@ namespace zenrara.Model
     /// <summary>
     /// Same six flags as MCharacterName, keyed by Lcuid and LnameUid. All flags default to false.
     /// </summary>
-    public class Roses
+    public class CharacterRights
     {
         public int Lcuid { get; set; }
         public int LnameUid { get; set; }
