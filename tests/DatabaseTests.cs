@@ -89,7 +89,7 @@ namespace zenrara.Tests
             {
                 usersComm.SetSerPath("Server=127.0.0.1;Port=1;Database=none");
                 Assert.Equal("Server=127.0.0.1;Port=1;Database=none", usersComm.GetSerPath());
-                Assert.Equal("Server=127.0.0.1;Port=1;Database=none", SqllikeDBHelper.ConnectionString);
+                Assert.Equal("Server=127.0.0.1;Port=1;Database=none", SqliteDBHelper.ConnectionString);
             }
             finally
             {
@@ -98,7 +98,7 @@ namespace zenrara.Tests
             usersComm.SetDLUname("o'brien");
             usersComm.SetDLUname("admin");
             Assert.Equal("admin", usersComm.GetDLUname());
-            Assert.Equal(1L, Convert.ToInt64(SqllikeDBHelper.GetSC("select count(*) from lt_Users")));
+            Assert.Equal(1L, Convert.ToInt64(SqliteDBHelper.GetSC("select count(*) from lt_Users")));
         }
     }
 }

@@ -118,7 +118,7 @@ namespace zenrara.Tests
                 Assert.Equal(readers.Count + 1, dll.GetIPInfo().Count);
 
                 // 读取失败时报错，且不能再保存读写器列表
-                typeof(zenrara.DAL.SqllikeDBHelper).GetProperty("ConnectionString").SetValue(null, "Server=127.0.0.1;Port=1;Database=zenrara;User ID=zenrara;Password=zenrara");
+                typeof(zenrara.DAL.SqliteDBHelper).GetProperty("ConnectionString").SetValue(null, "Server=127.0.0.1;Port=1;Database=zenrara;User ID=zenrara;Password=zenrara");
                 FrmsysConfig failed = new FrmsysConfig();
                 Click(failed, "FrmsysConfig_Load");
                 Assert.False(Get<Button>(failed, "buttonX3").Enabled);

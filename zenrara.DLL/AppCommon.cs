@@ -172,7 +172,7 @@ namespace zenrara.DLL
         /// </summary>
         public static void SetCon()
         {
-            SqllikeDBHelper.LoadCon();
+            SqliteDBHelper.LoadCon();
         }
         public static DataTable ListToDataTable<T>(List<T> list)
         {

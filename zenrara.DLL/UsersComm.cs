@@ -129,7 +129,7 @@ namespace zenrara.DLL
 
         public string GetDLUname()
         {
-            object obj = SqllikeDBHelper.GetSC("select Lname from lt_Users");
+            object obj = SqliteDBHelper.GetSC("select Lname from lt_Users");
             string val = Convert.ToString(obj);
             return val;
         }
@@ -138,9 +138,9 @@ namespace zenrara.DLL
         public void SetDLUname(string Uname)
         {
             string mysql = "delete from lt_Users";
-            SqllikeDBHelper.IUData(mysql);
+            SqliteDBHelper.IUData(mysql);
             mysql = "insert into lt_Users(Lname) values ('" + (Uname ?? "").Replace("'", "''") + "')";
-            SqllikeDBHelper.IUData(mysql);
+            SqliteDBHelper.IUData(mysql);
         }
 
         /// <summary>
@@ -149,7 +149,7 @@ namespace zenrara.DLL
         /// <returns></returns>
         public string GetSerPath()
         {
-            object obj = SqllikeDBHelper.GetSC("select Lstr from lt_connStr");
+            object obj = SqliteDBHelper.GetSC("select Lstr from lt_connStr");
             return obj.ToString();
         }
 
@@ -160,7 +160,7 @@ namespace zenrara.DLL
         public void SetSerPath(string path)
         {
             string sql = "update lt_connStr set Lstr = '" + (path ?? "").Replace("'", "''") + "'";
-            SqllikeDBHelper.IUData(sql);
+            SqliteDBHelper.IUData(sql);
 
             AppCommon.SetCon(); 
 

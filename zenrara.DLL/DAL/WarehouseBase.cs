@@ -13,9 +13,9 @@ namespace zenrara.DAL
     public class WarehouseBase<T> where T : new()
     {
         /// <summary>
-        /// 数据库连接字符串，由 SqllikeDBHelper.LoadCon 从本地配置库读入
+        /// 数据库连接字符串，由 SqliteDBHelper.LoadCon 从本地配置库读入
         /// </summary>
-        public static string ConnectionString { get { return SqllikeDBHelper.ConnectionString; } }
+        public static string ConnectionString { get { return SqliteDBHelper.ConnectionString; } }
 
         private static readonly Dictionary<string, List<string>> tableColumns = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
 

@@ -8,7 +8,7 @@ namespace zenrara.DAL
     /// <summary>
     /// 本地配置库（程序目录下的 SQLite 文件）：lt_connStr 存数据库连接字符串，lt_Users 存上次登录名
     /// </summary>
-    public class SqllikeDBHelper
+    public class SqliteDBHelper
     {
         /// <summary>
         /// 缺少配置库时写入的连接，指向本机的 db/server.sh 数据库
