@@ -21,8 +21,8 @@ namespace zenrara.DLL
 		public List<string> GetCxCloums()
         {
             ColounmVal.Clear();
-            CorrespondenceTableComm sysConfigOperationDLL = new CorrespondenceTableComm();
-            List<MCorrespondenceTable> list = sysConfigOperationDLL.GetInfo(20);
+            CorrespondenceTableComm correspondenceTableComm = new CorrespondenceTableComm();
+            List<MCorrespondenceTable> list = correspondenceTableComm.GetInfo(20);
             List<string> strlist = new List<string>();
             strlist.Add("序号");
             strlist.Add("所属园区");
@@ -74,8 +74,8 @@ namespace zenrara.DLL
 		public List<string> GetStatisticsDetailCxCloums()
         {
             ColounmVal.Clear();
-            CorrespondenceTableComm sysConfigOperationDLL = new CorrespondenceTableComm();
-            List<MCorrespondenceTable> list = sysConfigOperationDLL.GetInfo(20);
+            CorrespondenceTableComm correspondenceTableComm = new CorrespondenceTableComm();
+            List<MCorrespondenceTable> list = correspondenceTableComm.GetInfo(20);
             List<string> strlist = new List<string>();
             strlist.Add("序号");
             strlist.Add("客户名称");
@@ -99,8 +99,8 @@ namespace zenrara.DLL
 		public List<string> GetHZCloums()
         {
             ColounmVal.Clear();
-            CorrespondenceTableComm sysConfigOperationDLL = new CorrespondenceTableComm();
-            List<MCorrespondenceTable> list = sysConfigOperationDLL.GetInfo(20);
+            CorrespondenceTableComm correspondenceTableComm = new CorrespondenceTableComm();
+            List<MCorrespondenceTable> list = correspondenceTableComm.GetInfo(20);
             List<string> strlist = new List<string>();
             strlist.Add("序号");
             for (int i = 0; i < list.Count; i++)

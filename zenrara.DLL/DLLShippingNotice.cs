@@ -22,9 +22,9 @@ namespace zenrara.DLL
         /// <returns></returns>
         public string[] GetLno()
         {
-            DLLSysConfig _DLLSysConfig = new DLLSysConfig();
-            MConfig rc = _DLLSysConfig.GetInfo();
-            string[] value = AppCommon.GetNumber("lt_shippingnotice", rc.Lotl).Split(new Char[] { ',' });
+            DLLSysConfig sysConfigDll = new DLLSysConfig();
+            MConfig mConfig = sysConfigDll.GetInfo();
+            string[] value = AppCommon.GetNumber("lt_shippingnotice", mConfig.Lotl).Split(new Char[] { ',' });
 
             return value;
 
@@ -38,8 +38,8 @@ namespace zenrara.DLL
         public List<string> GetCloums()
         {
             ColounmVal.Clear();
-            CorrespondenceTableComm sysConfigOperationDLL = new CorrespondenceTableComm();
-            List<MCorrespondenceTable> list = sysConfigOperationDLL.GetInfo(5);
+            CorrespondenceTableComm correspondenceTableComm = new CorrespondenceTableComm();
+            List<MCorrespondenceTable> list = correspondenceTableComm.GetInfo(5);
             List<string> strlist = new List<string>();
             for (int i = 0; i < list.Count; i++)
             {
@@ -56,8 +56,8 @@ namespace zenrara.DLL
         private List<string> GetCXCloums()
         {
             CXColounmVal.Clear();
-            CorrespondenceTableComm sysConfigOperationDLL = new CorrespondenceTableComm();
-            List<MCorrespondenceTable> list = sysConfigOperationDLL.GetInfo(true);
+            CorrespondenceTableComm correspondenceTableComm = new CorrespondenceTableComm();
+            List<MCorrespondenceTable> list = correspondenceTableComm.GetInfo(true);
             List<string> strlist = new List<string>() { "单据编号", "出库类型", "客户名称" };
             for (int i = 0; i < list.Count; i++)
             {
@@ -87,8 +87,8 @@ namespace zenrara.DLL
         private List<string> GetWFCXCloums()
         {
             CXColounmVal.Clear();
-            CorrespondenceTableComm sysConfigOperationDLL = new CorrespondenceTableComm();
-            List<MCorrespondenceTable> list = sysConfigOperationDLL.GetInfo(true);
+            CorrespondenceTableComm correspondenceTableComm = new CorrespondenceTableComm();
+            List<MCorrespondenceTable> list = correspondenceTableComm.GetInfo(true);
             List<string> strlist = new List<string>() { "单据编号", "出库类型", "客户名称" };
             for (int i = 0; i < list.Count; i++)
             {
@@ -105,30 +105,30 @@ namespace zenrara.DLL
         /// <summary>
         /// 保存
         /// </summary>
-        /// <param name="mArrivalNotice"></param>
+        /// <param name="mShippingNotice"></param>
         /// <param name="dataGridViewX1"></param>
         /// <param name="msg"></param>
-        public void Save(MShippingNotice mArrivalNotice, ref DataGridViewX dataGridViewX1, out string msg, ref int NewLuid, ref string NewLno)
+        public void Save(MShippingNotice mShippingNotice, ref DataGridViewX dataGridViewX1, out string msg, ref int NewLuid, ref string NewLno)
         {
             msg = "";
-            int Lsuid = mArrivalNotice.Luid;
+            int Lsuid = mShippingNotice.Luid;
             try
             {
                 //获取单据编号
-                if (mArrivalNotice.Luid == 0)
+                if (mShippingNotice.Luid == 0)
                 {
                     string[] value = GetLno();
-                    mArrivalNotice.Lso = value[1];
+                    mShippingNotice.Lso = value[1];
                     NewLno = value[1];
                     Lsuid = Convert.ToInt32(value[0]);
                     NewLuid = Lsuid;
-                    warehouseBase.GetInsert(mArrivalNotice);
+                    warehouseBase.GetInsert(mShippingNotice);
                     msg = "新增成功！";
                 }
                 else
                 {
                     //修改只允许修改未审核的单据
-                    if (warehouseBase.GetUpdate(mArrivalNotice, true) > 0)
+                    if (warehouseBase.GetUpdate(mShippingNotice, true) > 0)
                     {
                         msg = "修改成功！";
                     }
@@ -345,12 +345,12 @@ namespace zenrara.DLL
         /// <returns></returns>
         public List<MPrintShippingNoticeS> GetPrintCKdata(int Luid)
         {
-            WarehouseBase<MPrintShippingNoticeS> warehouseBase_05 = new WarehouseBase<MPrintShippingNoticeS>("lt_PCShippingnoticeView");
+            WarehouseBase<MPrintShippingNoticeS> warehouseBase_print = new WarehouseBase<MPrintShippingNoticeS>("lt_PCShippingnoticeView");
 
             string sql = string.Format(@"select SPUid,Lso as Lno,Ltype,LZDuser,LJBuser,LZDdate,CusName as LCusName,Cname as LCName,Wname as LWName,
                                         LRemark,Lepc,Lval01,Lval02,Lval03,Lprice,LSqty as Lqty,LSsum as Lsum,LHW,ZRemark as LZRemark
                                         from lt_PCShippingnoticeView where SPUid = {0} order by Lepc", Luid);
-            List<MPrintShippingNoticeS> Datalist = warehouseBase_05.FindList(sql);
+            List<MPrintShippingNoticeS> Datalist = warehouseBase_print.FindList(sql);
 
             return Datalist;
         }
@@ -372,8 +372,8 @@ namespace zenrara.DLL
             dt.Columns.Add("Pur_Colum_Name07");
             dt.Columns.Add("Pur_Colum_Name08");
             dt.Columns.Add("Pur_Colum_Name09");
-            CorrespondenceTableComm sysConfigOperationDLL = new CorrespondenceTableComm();
-            List<MCorrespondenceTable> list = sysConfigOperationDLL.GetInfo(3);
+            CorrespondenceTableComm correspondenceTableComm = new CorrespondenceTableComm();
+            List<MCorrespondenceTable> list = correspondenceTableComm.GetInfo(3);
             DataRow dr = dt.NewRow();
             dr[0] = "EPC";
             dr[1] = list[0].LclsName;
