@@ -27,15 +27,15 @@ namespace zenrara.DLL
         {
             CXColounmVal.Clear();
 
-            var BLL = new CorrespondenceTableComm();
-            var DModel1 = BLL.GetInfo(7);
+            var correspondenceTableComm = new CorrespondenceTableComm();
+            var mCorrespondence = correspondenceTableComm.GetInfo(7);
 
             List<MCloums> list = new List<MCloums>();
             list.Add(new MCloums() { Clname = "Lpo", Clval = "EPC" });
-            for (int i = 0; i < DModel1.Count; i++)
+            for (int i = 0; i < mCorrespondence.Count; i++)
             {
-                list.Add(new MCloums() { Clname = DModel1[i].Lval, Clval = DModel1[i].LclsName });
-                CXColounmVal.Add(DModel1[i].Lval);
+                list.Add(new MCloums() { Clname = mCorrespondence[i].Lval, Clval = mCorrespondence[i].LclsName });
+                CXColounmVal.Add(mCorrespondence[i].Lval);
             }
 
             list.Add(new MCloums() { Clname = "SRemark", Clval = "所在园区" });
@@ -56,8 +56,8 @@ namespace zenrara.DLL
         {
             CXColounmVal.Clear();
 
-            var BLL = new CorrespondenceTableComm();
-            var DModel1 = BLL.GetInfo(7);
+            var correspondenceTableComm = new CorrespondenceTableComm();
+            var mCorrespondence = correspondenceTableComm.GetInfo(7);
 
             List<MCloums> list = new List<MCloums>();
             list.Add(new MCloums() { Clname = "Lpo", Clval = "EPC" });
@@ -66,10 +66,10 @@ namespace zenrara.DLL
             list.Add(new MCloums() { Clname = "SRemark", Clval = "房间号" });
 
             //添加
-            for (int i = 0; i < DModel1.Count; i++)
+            for (int i = 0; i < mCorrespondence.Count; i++)
             {
-                list.Add(new MCloums() { Clname = DModel1[i].Lval, Clval = DModel1[i].LclsName });
-                CXColounmVal.Add(DModel1[i].Lval);
+                list.Add(new MCloums() { Clname = mCorrespondence[i].Lval, Clval = mCorrespondence[i].LclsName });
+                CXColounmVal.Add(mCorrespondence[i].Lval);
             }
 
             list.Add(new MCloums() { Clname = "SRemark", Clval = "入库备注" });
@@ -94,18 +94,18 @@ namespace zenrara.DLL
         {
             CXColounmVal.Clear();
 
-            var BLL = new CorrespondenceTableComm();
-            var DModel1 = BLL.GetInfo(true);
+            var correspondenceTableComm = new CorrespondenceTableComm();
+            var mCorrespondence = correspondenceTableComm.GetInfo(true);
 
             List<string> list = new List<string>();
             list.Add("序号");
             list.Add("EPC");
             list.Add("入库单号");
 
-            for (int i = 0; i < DModel1.Count; i++)
+            for (int i = 0; i < mCorrespondence.Count; i++)
             {
-                list.Add(DModel1[i].LclsName);
-                CXColounmVal.Add(DModel1[i].Lval);
+                list.Add(mCorrespondence[i].LclsName);
+                CXColounmVal.Add(mCorrespondence[i].Lval);
             }
 
             list.Add("入库数量");
@@ -198,21 +198,21 @@ namespace zenrara.DLL
         /// </summary>
         public string GetScrapped(string Lepc)
         {
-            string aa = "";
+            string msg = "";
             string qsql =
                 "update lt_stock set LStatus = 3 where LStatus <> 3 and Lepc = '" +
                 (Lepc ?? "").Replace("'", "''") + "'";
 
             if (WarehouseBase.UpdateSql(qsql) > 0)
             {
-                aa = "报废成功！";
+                msg = "报废成功！";
             }
             else
             {
-                aa = "报废失败，物品已报废！";
+                msg = "报废失败，物品已报废！";
             }
 
-            return aa;
+            return msg;
         }
 
         /// <summary>
