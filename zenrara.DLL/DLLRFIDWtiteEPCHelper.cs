@@ -34,11 +34,8 @@ namespace zenrara.DLL
         //关闭COM口
         public int CloseComPort()
         {
-            int fOpenComIndex = -1;
-
             //关闭指定端口
-            fOpenComIndex = StaticClassReaderB.CloseSpecComPort(DefPort);
-            return fOpenComIndex;
+            return StaticClassReaderB.CloseSpecComPort(DefPort);
         }
 
         //rfid标签写
@@ -70,7 +67,7 @@ namespace zenrara.DLL
             msg = "";
             int totallen = 0;
             int EPClen = 0;
-            string strtActiveAnts = "";
+            string strEPC = "";
             byte AdrTID = 0;
             byte LenTID = 0;
             byte TIDFlag = 0;
@@ -80,17 +77,17 @@ namespace zenrara.DLL
             bool isok = m == 1 | m == 2 | m == 3 | m == 4 | m == 0xFB;
             if (isok)
             {
-                byte[] daw1 = new byte[totallen];
-                Array.Copy(EPC, daw1, totallen);
+                byte[] epcBytes = new byte[totallen];
+                Array.Copy(EPC, epcBytes, totallen);
                 //EPC转字符串
-                strtActiveAnts = ByteArrayToHexString(daw1);
+                strEPC = ByteArrayToHexString(epcBytes);
             }
             else
             {
                 msg = GetReturnCodeDesc(m);
             }
 
-            return strtActiveAnts;
+            return strEPC;
 
         }
 
@@ -208,7 +205,7 @@ namespace zenrara.DLL
             s = s.Replace(" ", "");
             byte[] buffer = new byte[s.Length / 2];
             for (int i = 0; i < s.Length; i += 2)
-                buffer[i / 2] = (byte)Convert.ToByte(s.Substring(i, 2), 16);
+                buffer[i / 2] = Convert.ToByte(s.Substring(i, 2), 16);
             return buffer;
         }
 
