@@ -213,7 +213,7 @@ namespace zenrara.DLL
                 }
                 lvdata.Items.Add(LVitem);
             }
-            Count = Convert.ToInt32(lvdata.Items.Count);
+            Count = lvdata.Items.Count;
 
             lvdata.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
         }
@@ -258,7 +258,7 @@ namespace zenrara.DLL
                 }
                 lvdata.Items.Add(LVitem);
             }
-            Count = Convert.ToInt32(lvdata.Items.Count);
+            Count = lvdata.Items.Count;
             lvdata.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
         }
         /// <summary>

@@ -149,7 +149,7 @@ namespace zenrara.DLL
 
                 lvdata.Items.Add(lvitem);
             }
-            Count = Convert.ToInt32(lvdata.Items.Count);
+            Count = lvdata.Items.Count;
             lvdata.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
 
         }
@@ -195,7 +195,7 @@ namespace zenrara.DLL
 
                 lvdata.Items.Add(lvitem);
             }
-            Count = Convert.ToInt32(lvdata.Items.Count);
+            Count = lvdata.Items.Count;
             lvdata.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
 
         }

@@ -50,7 +50,7 @@ namespace zenrara.DLL
                         value += "@p" + j + ",";
                         para[j] = Convert.ToString(dataTable.Rows[i][j]);
                     }
-                    para[dataTable.Columns.Count] = Convert.ToString(AppConfig.UserName);
+                    para[dataTable.Columns.Count] = AppConfig.UserName;
                     string sql = string.Format("insert into lt_data ({0}LNewUser) values ({1}@p{2})", sl, value, dataTable.Columns.Count);
                     sqls.Add(sql);
                     paras.Add(para);

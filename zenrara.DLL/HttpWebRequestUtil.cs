@@ -79,7 +79,7 @@ namespace zenrara.DLL
                 Stream resStream = webResonse.GetResponseStream();
 
                 StreamReader resStreamReqder = new StreamReader(resStream, Encoding.UTF8);
-                resContent = resStreamReqder.ReadToEnd().ToString();
+                resContent = resStreamReqder.ReadToEnd();
             }
             return resContent;
         }
