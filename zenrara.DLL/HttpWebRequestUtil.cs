@@ -32,8 +32,7 @@ namespace zenrara.DLL
                     Stream responseStream = response.GetResponseStream();
                     using (StreamReader reader = new StreamReader(responseStream, Encoding.Default))
                     {
-                        string content = reader.ReadToEnd();
-                        return content;
+                        return reader.ReadToEnd();
                     }
                 }
                 return null;
@@ -62,8 +61,8 @@ namespace zenrara.DLL
         public static String CreatePostHttpResponseJson(string methodName, string postData)
         {
             string resContent = "";
-            string astrurl = AppConfig.ServerPostPath + methodName;
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(astrurl);
+            string url = AppConfig.ServerPostPath + methodName;
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
             request.Method = "POST";
             request.Timeout = 5000;
              request.ContentType = "application/json";
@@ -147,8 +146,7 @@ namespace zenrara.DLL
         {
             Task<string> tas = Task.Run(() =>
             {
-                string s = CreatePostHttpResponse(methodName, parameters, Encoding.UTF8);
-                return s;
+                return CreatePostHttpResponse(methodName, parameters, Encoding.UTF8);
             });
 
             return tas.Result;
@@ -166,10 +164,9 @@ namespace zenrara.DLL
             Task<string> tas = Task.Run(() =>
             {
 
-                string Jewelry = JsonComm.ToJson(t1);
+                string json = JsonComm.ToJson(t1);
 
-                string s = CreatePostHttpResponseJson(methodName, Jewelry);
-                 return s;
+                return CreatePostHttpResponseJson(methodName, json);
             });
             tas.Wait();
 
