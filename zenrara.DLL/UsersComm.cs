@@ -59,8 +59,8 @@ namespace zenrara.DLL
                     if (toMd5.Equals(e.Lpwd))
                     {
                         CharacterCls ch = new CharacterCls();
-                        Characters ms = ch.GetCharacterName(e.Lrose); 
-                        AppConfig.UserRole = ms.Lname;
+                        Characters role = ch.GetCharacterName(e.Lrose); 
+                        AppConfig.UserRole = role.Lname;
                         AppConfig.UserName = e.Lname;
                         AppConfig.UserID = e.Luid;
                         AppConfig.UserNo = e.Lno;
@@ -97,11 +97,11 @@ namespace zenrara.DLL
         /// <returns></returns>
         public List<Users> GetUsers()
         {
-            List<Users> item = new List<Users>(); 
+            List<Users> users = new List<Users>(); 
           
             try
             {
-                item = User_Rep.FindList("select * from lt_users");
+                users = User_Rep.FindList("select * from lt_users");
             }
             catch (Exception er)
             {
@@ -109,7 +109,7 @@ namespace zenrara.DLL
                 throw new Exception(er.Message);
             }
 
-            return item;
+            return users;
         }
 
 
@@ -120,27 +120,23 @@ namespace zenrara.DLL
         /// <returns></returns>
         public Users GetUsers(int Luid)
         {
-            List<Users> item1 = GetUsers();
-            Users item = item1.Single(x => x.Luid == Luid);
-            return item;
+            return GetUsers().Single(x => x.Luid == Luid);
         }
 
 
 
         public string GetDLUname()
         {
-            object obj = SqliteDBHelper.GetSC("select Lname from lt_Users");
-            string val = Convert.ToString(obj);
-            return val;
+            return Convert.ToString(SqliteDBHelper.GetSC("select Lname from lt_Users"));
         }
 
 
         public void SetDLUname(string Uname)
         {
-            string mysql = "delete from lt_Users";
-            SqliteDBHelper.IUData(mysql);
-            mysql = "insert into lt_Users(Lname) values ('" + (Uname ?? "").Replace("'", "''") + "')";
-            SqliteDBHelper.IUData(mysql);
+            string sql = "delete from lt_Users";
+            SqliteDBHelper.IUData(sql);
+            sql = "insert into lt_Users(Lname) values ('" + (Uname ?? "").Replace("'", "''") + "')";
+            SqliteDBHelper.IUData(sql);
         }
 
         /// <summary>
@@ -149,8 +145,7 @@ namespace zenrara.DLL
         /// <returns></returns>
         public string GetSerPath()
         {
-            object obj = SqliteDBHelper.GetSC("select Lstr from lt_connStr");
-            return obj.ToString();
+            return SqliteDBHelper.GetSC("select Lstr from lt_connStr").ToString();
         }
 
         /// <summary>
@@ -168,8 +163,8 @@ namespace zenrara.DLL
 
         public int DeleteUsers(int Luid)
         {
-            string strWhere = "delete from lt_Users where Luid = " + Luid + "";
-            return User_Rep.GetDelete(strWhere);
+            string sql = "delete from lt_Users where Luid = " + Luid + "";
+            return User_Rep.GetDelete(sql);
         }
     }
 }
