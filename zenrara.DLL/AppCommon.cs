@@ -24,16 +24,14 @@ namespace zenrara.DLL
             WarehouseBase<MWMSLog> db = new WarehouseBase<MWMSLog>("valsaniaLog");
             string[] para = new string[] { "out_str,1", "Table_setName," + TableName, "Table_cln," + _qz };
 
-            string back = db.GetMysqlExecuteProc("GetNumber", para);
-            return back;
+            return db.GetMysqlExecuteProc("GetNumber", para);
         }
         public static string GetmMaterialsNo(string _qz)
         {
             WarehouseBase<MWMSLog> db = new WarehouseBase<MWMSLog>("valsaniaLog");
             string[] para = new string[] { "out_str,1", "Table_cln," + _qz };
 
-            string back = db.GetMysqlExecuteProc("GetmMaterialsNo", para);
-            return back;
+            return db.GetMysqlExecuteProc("GetmMaterialsNo", para);
         }
         /// <summary>
         /// 获取料量【适用于生产中心子项表0004】
@@ -46,8 +44,7 @@ namespace zenrara.DLL
             WarehouseBase<MWMSLog> db = new WarehouseBase<MWMSLog>("valsaniaLog");
             string[] para = new string[] { "out_str,1", "Table_setName," + TableName, "Table_cln," + _qz };
 
-            string back = db.GetMysqlExecuteProc("GetNumberFlow", para);
-            return back;
+            return db.GetMysqlExecuteProc("GetNumberFlow", para);
         }
 
         public void SetServerLog(string Content, string Fsql)

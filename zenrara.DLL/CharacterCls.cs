@@ -54,13 +54,13 @@ namespace zenrara.DLL
             if (back > 0)
             {
                 string fsql = string.Format("select * from lt_User_Character where Lname = '{0}'", AppCommon.EscapeSql(name));
-                Characters ces = db.GetEntity(fsql);
+                Characters saved = db.GetEntity(fsql);
                 List<string> lstSql = new List<string>();
-                lstSql.Add("delete from lt_User_Character_Sub where Lcuid = " + ces.Luid);
+                lstSql.Add("delete from lt_User_Character_Sub where Lcuid = " + saved.Luid);
                 for (int i = 0; i < roses.Count; i++)
                 {
                     string sql = string.Format("insert into lt_User_Character_Sub values ({0},'{1}',{2},{3},{4},{5},{6},{7})",
-                        ces.Luid, roses[i].Lcuid, roses[i].Lqx_in, roses[i].Lqx_up, roses[i].Lqx_de, roses[i].Lqx_cx, roses[i].Lqx_sh, roses[i].Lqx_fsh);
+                        saved.Luid, roses[i].Lcuid, roses[i].Lqx_in, roses[i].Lqx_up, roses[i].Lqx_de, roses[i].Lqx_cx, roses[i].Lqx_sh, roses[i].Lqx_fsh);
                     lstSql.Add(sql);
                 }
                 db.SetExecuteSqlTransaction(lstSql);
@@ -139,8 +139,7 @@ namespace zenrara.DLL
         public Characters GetCharacterName(int Luid)
         {
             WarehouseBase<Characters> db = new WarehouseBase<Characters>("lt_User_Character");
-            Characters listCharacter = db.GetEntity("select * from lt_User_Character where Luid = " + Luid);
-            return listCharacter;
+            return db.GetEntity("select * from lt_User_Character where Luid = " + Luid);
         }
         /// <summary>
         /// 删除数据
