@@ -278,7 +278,7 @@ namespace zenrara.Tests
             Assert.False(cc.GetCharacterName(id).LEnabled);
             cc.GetFillGX(id.ToString(), grid);
             Assert.Equal(false, grid.Rows[0].Cells[5].Value);
-            Assert.Equal(1, cc.DeleteUsers(id));
+            Assert.Equal(1, cc.DeleteCharacter(id));
             Assert.Equal(0, cc.GetCharacterName(id).Luid);
         }
     }

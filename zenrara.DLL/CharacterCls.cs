@@ -146,7 +146,7 @@ namespace zenrara.DLL
         /// </summary>
         /// <param name="Luid"></param>
         /// <returns></returns>
-        public int DeleteUsers(int Luid)
+        public int DeleteCharacter(int Luid)
         {
             WarehouseBase<CharacterNames> db = new WarehouseBase<CharacterNames>("lt_User_Character");
             string sql = "delete from lt_User_Character where Luid = " + Luid;
