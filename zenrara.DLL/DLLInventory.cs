@@ -32,7 +32,7 @@ namespace zenrara.DLL
             return Nos[1];
         }
 
-        public int GetMArrivalNotice()
+        public int GetLastLuid()
         {
             MInventory mInventory = warehouseBase.GetEntity("select * from lt_Inventory order by Luid DESC limit 1");
             return mInventory.Luid;
@@ -82,30 +82,30 @@ namespace zenrara.DLL
         /// <summary>
         /// 保存订单主表
         /// </summary>
-        /// <param name="mArrivalNotice"></param>
-        public void Save(MInventory mArrivalNotice,out string msg, out string Lno, out int NewLuid)
+        /// <param name="mInventory"></param>
+        public void Save(MInventory mInventory,out string msg, out string Lno, out int NewLuid)
         {
             msg = "";
             Lno = "";
             NewLuid = 0;
             try
             {
-                if (mArrivalNotice.Luid == 0)
+                if (mInventory.Luid == 0)
                 {
                      Lno = GetLno();
-                    mArrivalNotice.Lno = Lno;
-                    warehouseBase.GetInsert(mArrivalNotice);
+                    mInventory.Lno = Lno;
+                    warehouseBase.GetInsert(mInventory);
                     
-                    NewLuid = GetMArrivalNotice();
+                    NewLuid = GetLastLuid();
                     msg = "新增成功！";
                     string sql = string.Format(@"insert into lt_inventory_sub(LSuid,LASuid,LAuid,Lepc,LPuid) 
                                             select {0},LASuid,LAuid,Lepc,LPuid 
-                                            from lt_stock where LCuid = {1} and LWuid = {2}",NewLuid,mArrivalNotice.LCuid,mArrivalNotice.LWuid);
+                                            from lt_stock where LCuid = {1} and LWuid = {2}",NewLuid,mInventory.LCuid,mInventory.LWuid);
                     warehouseBase.UpdateSql(sql);
                 }
                 else
                 {
-                    warehouseBase.GetUpdate(mArrivalNotice,false);
+                    warehouseBase.GetUpdate(mInventory,false);
                     msg = "修改成功！";
                 }
             }
