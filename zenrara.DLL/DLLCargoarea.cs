@@ -32,26 +32,26 @@ namespace zenrara.DLL
         /// <param name="mCargoarea"></param>
         public bool GetSave(MCargoarea mCargoarea)
         {
-            bool bl = false;
+            bool saved = false;
             try
             {
-                int i = 0;
+                int rows = 0;
                 if (mCargoarea.Luid != 0)
                 {
-                    i = warehouseBase.GetUpdate(mCargoarea, false);
+                    rows = warehouseBase.GetUpdate(mCargoarea, false);
                 }
                 else
                 {
-                    i = warehouseBase.GetInsert(mCargoarea);
+                    rows = warehouseBase.GetInsert(mCargoarea);
                 }
-                if (i > 0)
-                    bl = true;
+                if (rows > 0)
+                    saved = true;
             }
             catch (Exception ex)
             {
                 AppCommon.SetLog(ex.Message, "货区管理");
             }
-            return bl;
+            return saved;
         }
 
         /// <summary>

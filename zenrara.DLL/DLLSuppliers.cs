@@ -30,21 +30,21 @@ namespace zenrara.DLL
         /// <returns></returns>
         public int GetSave(ref MSuppliers mSuppliers, out string msg, out string Luid)
         {
-            int of = 0;
+            int rows = 0;
             Luid = mSuppliers.Luid.ToString();
             try
             {
                 if (mSuppliers.Luid != 0)
                 {
-                    of = warehouseBase.GetUpdate(mSuppliers, false);
+                    rows = warehouseBase.GetUpdate(mSuppliers, false);
                     msg = "修改成功！";
                 }
                 else
                 {
-                    string[] obj = GetNo();
-                    Luid = obj[0];
-                    mSuppliers.Lno = obj[1];
-                    of = warehouseBase.GetInsert(mSuppliers);
+                    string[] code = GetNo();
+                    Luid = code[0];
+                    mSuppliers.Lno = code[1];
+                    rows = warehouseBase.GetInsert(mSuppliers);
                     msg = "新增成功！";
                 }
             }
@@ -52,7 +52,7 @@ namespace zenrara.DLL
             {
                 msg = ex.Message;
             }
-            return of;
+            return rows;
         }
 
         /// <summary>
@@ -128,8 +128,8 @@ namespace zenrara.DLL
         public List<MSuppliers> GetInfos()
         {
             string sql = "select Luid,Lname from lt_Suppliers";
-            List<MSuppliers> mWarehouses = warehouseBase.FindList(sql);
-            return mWarehouses;
+            List<MSuppliers> mSuppliers = warehouseBase.FindList(sql);
+            return mSuppliers;
         }
     }
 }

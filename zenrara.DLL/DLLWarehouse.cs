@@ -30,25 +30,25 @@ namespace zenrara.DLL
         /// <returns></returns>
         public bool GetSave(MWarehouse mWarehouse)
         {
-            bool lg = false;
+            bool saved = false;
             try
             {
-                int of = 0;
+                int rows = 0;
                 if (mWarehouse.Luid != 0)
                 {
-                    of = warehouseBase.GetUpdate(mWarehouse, false);
+                    rows = warehouseBase.GetUpdate(mWarehouse, false);
                 }
                 else
                 {
-                    of = warehouseBase.GetInsert(mWarehouse);
+                    rows = warehouseBase.GetInsert(mWarehouse);
                 }
-                if (of > 0) lg = true;
+                if (rows > 0) saved = true;
             }
             catch (Exception ex)
             {
                 AppCommon.SetLog(ex.Message, "仓库管理");
             }
-            return lg;
+            return saved;
         }
 
         /// <summary>
