@@ -39,19 +39,19 @@ namespace zenrara.DLL
                 List<object[]> paras = new List<object[]>();
                 for (int i = 0; i < dataTable.Rows.Count; i++)
                 {
-                    string sl = "";
+                    string cols = "";
                     string value = "";
                     object[] para = new object[dataTable.Columns.Count + 1];
                     for (int j = 0; j < dataTable.Columns.Count; j++)
                     {
                         // 列名（表头）加反引号作标识符，值作参数
-                        string ss = dataTable.Columns[j].ColumnName;
-                        sl += "`" + ss.Replace("`", "``") + "`,";
+                        string columnName = dataTable.Columns[j].ColumnName;
+                        cols += "`" + columnName.Replace("`", "``") + "`,";
                         value += "@p" + j + ",";
                         para[j] = Convert.ToString(dataTable.Rows[i][j]);
                     }
                     para[dataTable.Columns.Count] = AppConfig.UserName;
-                    string sql = string.Format("insert into lt_data ({0}LNewUser) values ({1}@p{2})", sl, value, dataTable.Columns.Count);
+                    string sql = string.Format("insert into lt_data ({0}LNewUser) values ({1}@p{2})", cols, value, dataTable.Columns.Count);
                     sqls.Add(sql);
                     paras.Add(para);
                 }
@@ -146,9 +146,7 @@ namespace zenrara.DLL
         /// </summary>
         public List<WmsData> GetWmsDatas()
         {
-            List<WmsData> wmsDatas = new List<WmsData>();
-
-            wmsDatas = WarehouseBase.FindList("select * from lt_data");
+            List<WmsData> wmsDatas = WarehouseBase.FindList("select * from lt_data");
 
             return wmsDatas;
         }
