@@ -11,7 +11,7 @@ using NPOI.XSSF.UserModel;
 namespace zenrara.DLL
 { 
     /// <summary>
-    /// NIPO表格操作帮助类
+    /// NPOI表格操作帮助类
     /// 支持2007年xlsx文档，导入导出请确保该文件可用
     /// </summary>
     public class ExcelHelper
