@@ -37,12 +37,11 @@ namespace zenrara.DLL
         /// <summary>
         /// 填充树分类
         /// </summary>
-        /// <param name="tv"></param>
+        /// <param name="_tv"></param>
         /// <param name="Lcuid"></param>
         /// <returns></returns>
-        public TreeView GetFillTV(TreeView tv, string Lcuid)
+        public TreeView GetFillTV(TreeView _tv, string Lcuid)
         {
-            TreeView _tv = tv;
             List<MClassification> listResult = GetClassifications(Convert.ToInt32(Lcuid));
 
             _tv.SelectedNode.Nodes.Clear();
