@@ -28,11 +28,11 @@ namespace zenrara.DLL
         /// <returns></returns>
         public int GetSave(MConfig mConfig, out string msg)
         {
-            int ln = 0;
+            int rows = 0;
             try
             {
-                ln = warehouseBase.GetUpdate(mConfig, false);
-                if (ln > 0)
+                rows = warehouseBase.GetUpdate(mConfig, false);
+                if (rows > 0)
                 {
                     msg = "保存成功！";
                 }
@@ -45,7 +45,7 @@ namespace zenrara.DLL
             {
                 msg = ex.Message;
             }
-            return ln;
+            return rows;
         }
 
         /// <summary>
