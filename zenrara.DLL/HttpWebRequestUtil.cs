@@ -85,7 +85,7 @@ namespace zenrara.DLL
 
         private static String CreatePostHttpResponse(string methodName, IDictionary<String, String> parameters, Encoding charset)
         {
-            Task<string> tas = Task.Run(() =>
+            Task<string> task = Task.Run(() =>
              {
                  string sRet = "";
                  try
@@ -132,8 +132,8 @@ namespace zenrara.DLL
 
                  return sRet;
              });
-            tas.Wait();
-            return tas.Result;
+            task.Wait();
+            return task.Result;
         }
 
         /// <summary>
@@ -144,12 +144,12 @@ namespace zenrara.DLL
         /// <returns></returns>
         public static string GetPosetValAsync(string methodName, IDictionary<string, string> parameters)
         {
-            Task<string> tas = Task.Run(() =>
+            Task<string> task = Task.Run(() =>
             {
                 return CreatePostHttpResponse(methodName, parameters, Encoding.UTF8);
             });
 
-            return tas.Result;
+            return task.Result;
         }
 
 
@@ -161,16 +161,16 @@ namespace zenrara.DLL
         /// <returns></returns>
         public static string GetPosetValAsyncJson<T>(System.Collections.Generic.List<T> t1, string methodName)
         {
-            Task<string> tas = Task.Run(() =>
+            Task<string> task = Task.Run(() =>
             {
 
                 string json = JsonComm.ToJson(t1);
 
                 return CreatePostHttpResponseJson(methodName, json);
             });
-            tas.Wait();
+            task.Wait();
 
-            return tas.Result;
+            return task.Result;
         }
 
     }
