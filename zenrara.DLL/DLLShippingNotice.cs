@@ -144,7 +144,7 @@ namespace zenrara.DLL
                 Listsql.Add("delete from lt_shippingnotice_sub where Lsuid = " + Lsuid);
                 for (int i = 0; i < dataGridViewX1.Rows.Count - 1; i++)
                 {
-                    MShippingNoticeSub mprs = new MShippingNoticeSub()
+                    MShippingNoticeSub mSub = new MShippingNoticeSub()
                     {
                         Lsuid = Lsuid,
                         LAuid = Convert.ToInt32(dataGridViewX1.Rows[i].Cells[0].Value),
@@ -155,7 +155,7 @@ namespace zenrara.DLL
                     };
 
                     string sql = string.Format(@"insert into lt_ShippingNotice_sub (Lsuid,LAuid,Lprice,LCqty,LSqty,LCsum,LRemark) values ({0},{1},{2},{3},{3},{4},'{5}')",
-                        mprs.Lsuid, mprs.LAuid, mprs.Lprice, mprs.LCqty, mprs.LCsum, EscapeSql(mprs.LRemark));
+                        mSub.Lsuid, mSub.LAuid, mSub.Lprice, mSub.LCqty, mSub.LCsum, EscapeSql(mSub.LRemark));
                     Listsql.Add(sql);
                 }
                 warehouseBase_sub.SetExecuteSqlTransaction(Listsql);
