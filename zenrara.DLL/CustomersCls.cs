@@ -83,12 +83,12 @@ namespace zenrara.DLL
             for (int i = 0; i < listResult.Count; i++)
             {
                 PropertyInfo[] propertyInfo = listResult[i].GetType().GetProperties();
-                object[] obj = new object[propertyInfo.Length];
+                object[] values = new object[propertyInfo.Length];
                 for (int j = 0; j < propertyInfo.Length; j++)
                 {
-                    obj[j] = propertyInfo[j].GetValue(listResult[i], null);
+                    values[j] = propertyInfo[j].GetValue(listResult[i], null);
                 }
-                newdt.Rows.Add(obj);
+                newdt.Rows.Add(values);
             }
             listviewitemPage.dataTable = newdt;
             listviewitemPage.listviewitemPageUpdate = listviewitemPageUpdate;

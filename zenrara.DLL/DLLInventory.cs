@@ -233,8 +233,8 @@ namespace zenrara.DLL
             List<string> SQLs = new List<string>();
             for (int i = 0; i < Vals.Count; i++)
             {
-                string s = string.Format("update lt_inventory_sub set LStatus =1 where LSuid = {0} and Lepc = '{1}'", Luid, SqlText(Vals[i]));
-                SQLs.Add(s);
+                string sql = string.Format("update lt_inventory_sub set LStatus =1 where LSuid = {0} and Lepc = '{1}'", Luid, SqlText(Vals[i]));
+                SQLs.Add(sql);
             }
             warehouseBase.SetExecuteSqlTransaction(SQLs);
         }
