@@ -32,8 +32,7 @@ namespace zenrara.DLL
                     Stream responseStream = response.GetResponseStream();
                     using (StreamReader reader = new StreamReader(responseStream, Encoding.Default))
                     {
-                        string content = reader.ReadToEnd();
-                        return content;
+                        return reader.ReadToEnd();
                     }
                 }
                 return null;
@@ -62,8 +61,8 @@ namespace zenrara.DLL
         public static String CreatePostHttpResponseJson(string methodName, string postData)
         {
             string resContent = "";
-            string astrurl = AppConfig.ServerPostPath + methodName;
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(astrurl);
+            string url = AppConfig.ServerPostPath + methodName;
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
             request.Method = "POST";
             request.Timeout = 5000;
              request.ContentType = "application/json";
@@ -79,14 +78,14 @@ namespace zenrara.DLL
                 Stream resStream = webResonse.GetResponseStream();
 
                 StreamReader resStreamReqder = new StreamReader(resStream, Encoding.UTF8);
-                resContent = resStreamReqder.ReadToEnd().ToString();
+                resContent = resStreamReqder.ReadToEnd();
             }
             return resContent;
         }
 
         private static String CreatePostHttpResponse(string methodName, IDictionary<String, String> parameters, Encoding charset)
         {
-            Task<string> tas = Task.Run(() =>
+            Task<string> task = Task.Run(() =>
              {
                  string sRet = "";
                  try
@@ -133,8 +132,8 @@ namespace zenrara.DLL
 
                  return sRet;
              });
-            tas.Wait();
-            return tas.Result;
+            task.Wait();
+            return task.Result;
         }
 
         /// <summary>
@@ -145,13 +144,12 @@ namespace zenrara.DLL
         /// <returns></returns>
         public static string GetPosetValAsync(string methodName, IDictionary<string, string> parameters)
         {
-            Task<string> tas = Task.Run(() =>
+            Task<string> task = Task.Run(() =>
             {
-                string s = CreatePostHttpResponse(methodName, parameters, Encoding.UTF8);
-                return s;
+                return CreatePostHttpResponse(methodName, parameters, Encoding.UTF8);
             });
 
-            return tas.Result;
+            return task.Result;
         }
 
 
@@ -163,17 +161,16 @@ namespace zenrara.DLL
         /// <returns></returns>
         public static string GetPosetValAsyncJson<T>(System.Collections.Generic.List<T> t1, string methodName)
         {
-            Task<string> tas = Task.Run(() =>
+            Task<string> task = Task.Run(() =>
             {
 
-                string Jewelry = JsonComm.ToJson(t1);
+                string json = JsonComm.ToJson(t1);
 
-                string s = CreatePostHttpResponseJson(methodName, Jewelry);
-                 return s;
+                return CreatePostHttpResponseJson(methodName, json);
             });
-            tas.Wait();
+            task.Wait();
 
-            return tas.Result;
+            return task.Result;
         }
 
     }
