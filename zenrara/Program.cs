@@ -15,10 +15,12 @@ namespace zenrara
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             AppCommon.SetCon();
-            FrmLogin frmLogin = new FrmLogin();
-            if (frmLogin.ShowDialog() == DialogResult.OK)
+            using (FrmLogin frmLogin = new FrmLogin())
             {
-                Application.Run(new FrmMain());
+                if (frmLogin.ShowDialog() == DialogResult.OK)
+                {
+                    Application.Run(new FrmMain());
+                }
             }
         }
     }
